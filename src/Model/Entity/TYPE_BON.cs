@@ -1,0 +1,50 @@
+namespace Ixtedex.Mobile.App.Model.Entity
+{
+    /// <summary>
+    /// Values are not sequential; the large numbers like 9990 and 4999 are distinct codes and must
+    /// not be renumbered, since they are compared with document type values as integers.
+    /// </summary>
+    public enum TYPE_BON {
+            FACTURE = 0,
+            FACTURE_USINE = 9990,
+            BONCAISSE = 1,
+            OFFREPRIX = 2,
+            OFFREPRIX_USINE = 2999,
+            CONSIGNATION = 3,
+            LIVRAISON = 4,
+            LIVRAISON_USINE = 4999,
+            COMMANDECLIENTS = 5,
+            COMMANDECLIENTS_USINE = 5999,
+            NOTECREDIT = 6,
+            NOTECREDIT_USINE = 9996,
+            RECURSSIF = 7,
+            PRODUCTION = 8,
+            DECOUPE = 98,
+            FACTURE_PROFORMA = 9,
+            CHEQUECADEAU = 10,
+            FACTURE_ACHAT = 11,
+            SUPPRIME = 13,
+            BONACHAT_SORTIECAISSE = 14,
+            NOTEENVOIFOURN = 15,
+            RETOURFOURN = 16,
+            SAV = 17,
+            STERILISATION = 20,
+            SUIVI_CHANTIER = 22,
+            SOR = 33,
+            LIVRAISONINTERNE = 44,
+            BON_DE_TRAVAIL = 51,
+            DEVISFOURN = 52,
+            COMMANDEFOURN = 55,
+            BON_DE_RETOUR = 66,
+            RAPPELS = 69,
+            BONCAISSE_ENATTENTE = 91,
+            FACTURE_REGROUPEMENT = 90,
+            OGONE_ENATTENTE = 92,
+            RESERVATION = 99,
+            CHEQUECADEAU_CLIENT = 100,
+            LIVRAISONFOURN = 555,
+            MODELEBON = 999,
+            BON_ACHAT =1000,
+            COMMANDEINTERNE = 5555,
+            };
+}
