@@ -14,7 +14,11 @@ namespace Ixtedex.Mobile.App.Model.Common
     {
         ZALMERO,
         VAUBAN,
-        NATURA
+        NATURA,
+        NOT_SET = -1,
+        ALNEVIA = VAUBAN,
+        BELNENOR = NATURA,
+        PALLET = ZALMERO
     }
 
     /// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Ixtedex.Mobile.App.Model.EntityDAO;
 using Newtonsoft.Json;
-using Ixtedex.Mobile.App.Model.Comparer;
-using Ixtedex.Mobile.App.Model.Pattern.Observer;
 using Ixtedex.Mobile.App.Model.Utils.Barcode;
 using Ixtedex.Mobile.App.Resources;
 using Ixtedex.Mobile.App.Model.Utils;

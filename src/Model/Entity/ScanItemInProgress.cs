@@ -3,23 +3,13 @@ namespace Ixtedex.Mobile.App.Model.Entity
     using System;
     using System.Windows.Forms;
     using System.Web;
-    using Ixtedex.Mobile.App.Utils;
     using System.Xml.Serialization;
-    using Ixtedex.Mobile.App.Entity;
-    using Ixtedex.Mobile.App.Model.Entity.API;
     using Ixtedex.Mobile.App.Model.Utils;
     using Newtonsoft.Json.Linq;
-    using Ixtedex.Mobile.App.Model.Ixtedex;
-    using Ixtedex.Resources;
     using Ixtedex.Mobile.App.Model.EntityDAO;
     using Ixtedex.Mobile.App.Model.Common;
     using Ixtedex.Mobile.App.Model.API.DAO;
-    using Ixtedex.Mobile.App.Model.Exception;
-    using Ixtedex.Mobile.App.Model.Utils.Odette;
-    using ibuilder.Odette.Gdex.Model.BizProcess;
     using System.Data.SqlServerCe;
-    using Ixtedex.Mobile.App.Model.Utils.SqlDatabase;
-    using System.Data.Linq;
 
     /// <summary>
     /// One scanned item held during a scan session, with the product it resolved to and the

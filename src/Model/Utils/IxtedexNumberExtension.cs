@@ -21,7 +21,7 @@ namespace Ixtedex.Mobile.App.Model.Utils
         /// Only 3, 4, 5, 6 and 8 digits get a fixed-digit format; other counts use the culture's
         /// default precision. Group separators are replaced with dots.
         /// </summary>
-        public static string Display(this decimal input, int numberToKeep, bool addDotThousand)
+        public static string Display(this decimal input, int numberToKeep = 3, bool addDotThousand = false)
         {
             string format = "F";
             if (addDotThousand) { format = "N"; }

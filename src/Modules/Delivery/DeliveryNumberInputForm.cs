@@ -3,22 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlServerCe;
 using Ixtedex.Mobile.App.Model.EntityDAO;
-using Ixtedex.Mobile.App.Entity;
 using System.Windows.Forms;
 using datalogic.datacapture;
 using Ixtedex.Mobile.App.Model.Utils.UI;
 using System.Drawing;
-using Ixtedex.Mobile.App.Model.Utils.Zebra;
-using Ixtedex.Mobile.App.Model.Utils.Datalogic;
-using Ixtedex.Mobile.App.Model.Utils.Intermec;
-using Ixtedex.Resources;
 using Ixtedex.Mobile.App.Model.Common;
 using System.Media;
-using Ixtedex.Mobile.App.Model.Utils.Datamax;
 using Ixtedex.Mobile.App.Model.Entity;
 using Ixtedex.Mobile.App.Resources;
-using Ixtedex.Mobile.App.Model.Utils.SqlDatabase;
-using Ixtedex.Mobile.App.Model.Ixtedex;
 
 namespace Ixtedex.Mobile.App.Modules.Delivery
 {

@@ -39,7 +39,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             IxtedexUITools.ShowLoadingForm();
 
             // Active deliveries deletion
-            VoucherAPIDAO.Instance.DeleteAll();
+            VoucherAPIDAO.Instance.DeleteAll("");
 
             // Label research
             string qs = "";

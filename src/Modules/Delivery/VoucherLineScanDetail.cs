@@ -8,7 +8,6 @@ using Ixtedex.Mobile.App.Resources;
 using Ixtedex.Mobile.App.Modules.Delivery;
 using Ixtedex.Mobile.App.Model.Utils;
 using Ixtedex.Mobile.App.Model.API;
-using Ixtedex.Mobile.App.Modules.Common;
 
 namespace Ixtedex.Mobile.App.Modules.Delivery
 {

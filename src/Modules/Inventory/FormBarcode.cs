@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Ixtedex.Mobile.App.Model.API;
-using Ixtedex.Mobile.App.Model.Entity.ScanFile;
-using Ixtedex.Mobile.App.Model.Exceptions;
-using Ixtedex.Mobile.App.Model.Security;
 using Microsoft.WindowsCE.Forms;
 
 namespace Ixtedex.Mobile.App.Modules.Inventory

@@ -7,13 +7,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using Ixtedex.Mobile.App.Resources;
-using Ixtedex.Mobile.App.Model.Entity.Cashdesk;
 using Ixtedex.Mobile.App.Model.EntityDAO;
 using Ixtedex.Mobile.App.Model.Utils;
 using System.Linq.Expressions;
-using Ixtedex.Mobile.App.Model.Exceptions;
 using Ixtedex.Mobile.App.Model.Common;
-using Ixtedex.Mobile.App.Model.Printer;
 using Ixtedex.Mobile.App.Model.Utils.UI;
 using Ixtedex.Mobile.App.Modules.Scan;
 
@@ -40,7 +37,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
         /// firstStepItems holds scans from an earlier step; HandleScanDo ignores barcodes already
         /// in it.
         /// </summary>
-        public UCInventory(ScanType scanType, int toStoreId, List<int> deliveryFollowUpNumbers, List<ScanItemInProgress> firstStepItems)
+        public UCInventory(ScanType scanType, int toStoreId = -1, List<int> followUpUnit = null, List<ScanItemInProgress> firstStepItems = null)
             : base()
         {
             InitializeComponent();
@@ -49,7 +46,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             
 
             _firstStepItems = firstStepItems;
-            this.DeliveryFollowUpNumbers = deliveryFollowUpNumbers;
+            this.DeliveryFollowUpNumbers = followUpUnit;
             LoadInventoryUC();
         }
 
@@ -141,7 +138,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
                 //Enregistrer le scan en base
                 InnerHandleScan(scan);
             }
-            else if (IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration == GUNAppConfiguration.Ixtedex)
+            else if (IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration == GUNAppConfigurationType.ZALMERO)
             {
                 MessageBox.Show(IxtedexResources.InvalidBarcode, IxtedexResources.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }

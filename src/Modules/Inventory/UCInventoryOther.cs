@@ -22,14 +22,14 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             LoadInventoryUC();
         }
 
-        public UCInventoryOther(ScanType scanType, int toStoreId, List<int> deliveryFollowUpNumbers, List<ScanItemInProgress> firstStepItems)
+        public UCInventoryOther(ScanType scanType, int toStoreId = -1, List<int> followUpUnit = null, List<ScanItemInProgress> firstStepItems = null)
         {
             InitializeComponent();
 
             ScanType = scanType;
             ToStoreId = toStoreId;
             _firstStepItems = firstStepItems;
-            DeliveryFollowUpNumbers = deliveryFollowUpNumbers;
+            DeliveryFollowUpNumbers = followUpUnit;
             LoadInventoryUC();
         }
 
@@ -121,7 +121,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
                 AddItemToDataView(true, scanIP);
                 return;
             }
-            else if (IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration == GUN_APP_CONFIGURATION.Janus)
+            else if (IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration == GUNAppConfigurationType.ZALMERO)
             {
                 // In this configuration, any length other than 39 or 11 is rejected. A
                 // 39-character code that fails validation also ends up here.

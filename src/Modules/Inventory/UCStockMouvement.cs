@@ -3,24 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
-using Ixtedex.Mobile.App.Modules.Widget;
 using System.Drawing.Imaging;
 using Ixtedex.Mobile.App.Model.API.DTO;
 using Ixtedex.Mobile.App.Model.Common;
 using Ixtedex.Mobile.App.Model.Entity;
 using Ixtedex.Mobile.App.Model.Utils;
-using Ixtedex.Mobile.App.Model.Setting;
-using Ixtedex.Mobile.App.Modules.Features;
-using Ixtedex.Mobile.App.Model.Utils.Drawing;
-using Ixtedex.Mobile.App.Model.Utils.Debug;
-using Ixtedex.Mobile.App.Model.Utils.Identification;
 using Ixtedex.Mobile.App.Model.API;
 using Ixtedex.Mobile.App.Model.Utils.UI;
-using Ixtedex.Mobile.App.Model.Entity.ScanFile;
-using Ixtedex.Mobile.App.Modules.Widget.Forms;
-using Ixtedex.Mobile.App.Model.Entity.PartialFile;
-using Ixtedex.Mobile.App.Model.Exceptions;
-using Ixtedex.Mobile.App.Model.Security;
 
 namespace Ixtedex.Mobile.App.Modules.Inventory
 {

@@ -33,7 +33,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
                 // Cleared first so a barcode that throws leaves no earlier location behind for the
                 // submit handler.
                 FromLocation = null;
-                FromLocation = Location.GetLocationFromBarCode(lecodescane);
+                FromLocation = Model.Entity.Location.GetLocationFromBarCode(lecodescane);
             }
             catch (Exception ex)
             {

@@ -6,13 +6,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Ixtedex.Mobile.App.Resources;
-using Ixtedex.Mobile.App.Model.Entity.Cashdesk;
 using Ixtedex.Mobile.App.Model.EntityDAO;
 using Ixtedex.Mobile.App.Model.Utils;
 using System.Linq.Expressions;
-using Ixtedex.Mobile.App.Model.Exceptions;
 using Ixtedex.Mobile.App.Model.Common;
-using Ixtedex.Mobile.App.Model.Printer;
 using Ixtedex.Mobile.App.Model.Utils.UI;
 
 namespace Ixtedex.Mobile.App.Modules.Inventory
@@ -67,7 +64,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
                 // Cleared first so a barcode that fails to parse leaves no earlier target in
                 // place.
                 this.ToLocation = null;
-                this.ToLocation = Location.GetLocationFromBarCode(lecodescane);
+                this.ToLocation = Model.Entity.Location.GetLocationFromBarCode(lecodescane);
             }
             catch (Exception ex)
             {

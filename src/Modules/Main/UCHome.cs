@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixtedex.Mobile.App.Model.Core;
 using Ixtedex.Mobile.App.Model.Common;
 using Ixtedex.Mobile.App.Resources;
 using Ixtedex.Mobile.App.Model.API;
-using Ixtedex.Mobile.App.Modules.Scan.UC;
 using Ixtedex.Mobile.App.Model.Entity;
 
 namespace Ixtedex.Mobile.App.Modules.Main

@@ -1,11 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixtedex.Mobile.App.Model.Core;
 using Ixtedex.Mobile.App.Model.Entity;
 using Ixtedex.Mobile.App.Model.Common;
 using Ixtedex.Mobile.App.Model.Utils;
-using Ixtedex.Mobile.App.Model.Data;
 using Ixtedex.Mobile.App.Resources;
 using Microsoft.WindowsCE.Forms;
 

@@ -4,10 +4,7 @@ using Ixtedex.Mobile.App.Model.API.DTO;
 using Ixtedex.Mobile.App.Model.Entity;
 using Ixtedex.Mobile.App.Model.Utils.UI;
 using System.Linq;
-using Ixtedex.Mobile.App.Model.Utils.Asynchronous;
-using Ixtedex.Mobile.App.Model.Exceptions;
 using Newtonsoft.Json;
-using Ixtedex.Mobile.App.Model.Utils.Network;
 
 namespace Ixtedex.Mobile.App.Model.API.DAO
 {

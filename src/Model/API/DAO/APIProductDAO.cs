@@ -50,7 +50,7 @@ namespace Ixtedex.Mobile.App.Model.API.DAO
         /// Get all products
         /// </summary>
         /// <returns></returns>
-        public List<Model.Entity.Product> GetAll()
+        public List<Product> GetAll()
         {
 
             IxtedexAPIRequest request = new IxtedexAPIRequest();

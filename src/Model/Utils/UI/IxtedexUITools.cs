@@ -7,7 +7,6 @@ using Ixtedex.Mobile.App.Model.Entity;
 using Ixtedex.Mobile.App.Modules.Main;
 using Ixtedex.Mobile.App.Model.Common;
 
-using Datalogic.API;
 
 namespace Ixtedex.Mobile.App.Model.Utils.UI
 {
