@@ -13,9 +13,13 @@ namespace System.Data.SqlServerCe
             _connectionString = connectionString;
         }
 
+        /// <summary>Like the real engine, refuses to overwrite an existing file.</summary>
         public void CreateDatabase()
         {
-            SqliteConnection.CreateFile(SqlCeConnection.GetDataSource(_connectionString));
+            string path = SqlCeConnection.GetDataSource(_connectionString);
+            if (IO.File.Exists(path))
+                throw new InvalidOperationException("The database file already exists: " + path);
+            SqliteConnection.CreateFile(path);
         }
     }
 }

@@ -23,8 +23,8 @@ namespace Ixtedex.Mobile.App.Model.Database
         public string CreateIfNotExists()
         {
             // Get database path
-            string baseDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            // CodeBase gives the folder of the running assembly, so the .sdf file sits beside the
+            string baseDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            // Location gives the folder of the running assembly, so the .sdf file sits beside the
             // executable.
             string dbPath = baseDir + "\\Ixtedex.Mobile.App.Database.sdf";
             
