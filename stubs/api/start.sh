@@ -10,8 +10,8 @@ dir=${IXTEDEX_API_DIR:-$here/../../.stub-api}
 mkdir -p "$dir"
 dir=$(cd "$dir" && pwd)
 
-if [ -f "$dir/server.pid" ] && kill -0 "$(cat "$dir/server.pid")" 2>/dev/null; then
-  echo "stub back office already running (pid $(cat "$dir/server.pid")), log: $dir/server.log"
+if [ -f "$dir/server-$port.pid" ] && kill -0 "$(cat "$dir/server-$port.pid")" 2>/dev/null; then
+  echo "stub back office already running (pid $(cat "$dir/server-$port.pid")), log: $dir/server-$port.log"
   exit 0
 fi
 
@@ -25,14 +25,14 @@ if [ ! -f "$dir/server.pem" ]; then
 fi
 cert-sync --quiet --user "$dir/ca.pem" >/dev/null 2>&1 || cert-sync --user "$dir/ca.pem"
 
-nohup python3 "$here/server.py" --port "$port" --cert "$dir/server.pem" --key "$dir/server.key" >> "$dir/server.log" 2>&1 &
-echo $! > "$dir/server.pid"
+nohup python3 "$here/server.py" --port "$port" --cert "$dir/server.pem" --key "$dir/server.key" >> "$dir/server-$port.log" 2>&1 &
+echo $! > "$dir/server-$port.pid"
 for _ in $(seq 50); do
   if (exec 3<>/dev/tcp/127.0.0.1/"$port") 2>/dev/null; then
-    echo "stub back office on https://localhost:$port/api (pid $(cat "$dir/server.pid")), log: $dir/server.log"
+    echo "stub back office on https://localhost:$port/api (pid $(cat "$dir/server-$port.pid")), log: $dir/server-$port.log"
     exit 0
   fi
   sleep 0.2
 done
-echo "stub back office did not start, see $dir/server.log" >&2
+echo "stub back office did not start, see $dir/server-$port.log" >&2
 exit 1

@@ -1,0 +1,9 @@
+#!/usr/bin/env bash
+# Starts the app under Mono: builds it if needed, starts the stub back office (port 8443) when it
+# is not running, then runs the program; its standard input is the scanner (one line, one read).
+set -eu
+cd "$(dirname "$0")"
+dotnet build src/Ixtedex.Mobile.App.csproj --nologo -v q >&2
+IXTEDEX_API_PORT=${IXTEDEX_API_PORT:-8443} stubs/api/start.sh >&2
+cd src/bin/Debug
+MONO_IOMAP=all exec mono Ixtedex.Mobile.App.exe

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Ixtedex.Mobile.App.Model.Common;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Ixtedex.Mobile.App.Tests
+{
+    /// <summary>
+    /// One database for the run, made anew beside the app's assembly, and the app pointed at the
+    /// stub back office (IXTEDEX_API_PORT, default 8443) for store 1.
+    /// </summary>
+    public static class TestEnvironment
+    {
+        private static bool _prepared;
+
+        public static string ApiUrl
+        {
+            get { return "https://localhost:" + (Environment.GetEnvironmentVariable("IXTEDEX_API_PORT") ?? "8443") + "/api"; }
+        }
+
+        public static void Prepare(GUNAppConfigurationType mode)
+        {
+            if (!_prepared)
+            {
+                string database = Path.Combine(Path.GetDirectoryName(typeof(IxtedexMobileAppMainForm).Assembly.Location), "Ixtedex.Mobile.App.Database.sdf");
+                File.Delete(database);
+                _prepared = true;
+            }
+            IxtedexMobileAppConfiguration configuration = IxtedexMobileAppConfiguration.Instance;
+            configuration.APIURL = ApiUrl;
+            if (configuration.CurrentStoreId != 1)
+                configuration.CurrentStoreId = 1;
+            if (configuration.GUNAppConfiguration != mode)
+                configuration.GUNAppConfiguration = mode;
+            configuration.IsInventoryInProgress = false;
+            configuration.IsInventoryInProgressOthers = false;
+        }
+
+        /// <summary>Forgets the loaded settings, so the next access reads them from the database.</summary>
+        public static void ReloadConfiguration()
+        {
+            typeof(IxtedexMobileAppConfiguration).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+    }
+
+    /// <summary>
+    /// Runs UI work on the test's thread: pumps messages and answers the message boxes it shows.
+    /// </summary>
+    public static class Ui
+    {
+        /// <summary>Runs the action, answering each message box; returns the texts they showed.</summary>
+        public static List<string> Answering(DialogResult answer, Action action)
+        {
+            var shown = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+                    {
+                        shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                        form.DialogResult = answer;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return shown;
+        }
+
+        /// <summary>Pumps messages until the condition holds, for at most ten seconds.</summary>
+        public static bool PumpUntil(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static void Click(Control parent, string buttonName)
+        {
+            Find<Button>(parent, buttonName).PerformClick();
+        }
+
+        public static T OpenForm<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+    }
+}
