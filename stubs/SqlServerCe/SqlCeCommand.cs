@@ -68,7 +68,7 @@ namespace System.Data.SqlServerCe
             sql = Regex.Replace(sql, @"^\s*DELETE\s+(?!FROM\b)", "DELETE FROM ", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bNONCLUSTERED\s+", "", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"FROM\s+INFORMATION_SCHEMA\.COLUMNS",
-                "FROM (SELECT m.name AS TABLE_NAME, p.name AS COLUMN_NAME FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table')",
+                "FROM (SELECT m.name AS TABLE_NAME, p.name AS COLUMN_NAME FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite%')",
                 RegexOptions.IgnoreCase);
             return sql;
         }
