@@ -15,10 +15,10 @@ namespace Ixtedex.Mobile.App.Tests
         public void AProductScanWithGs1DataFindsTheProductAndFillsBatchAndDate()
         {
             TestEnvironment.Prepare(GUNAppConfigurationType.NATURA);
-            int id = ProductDAO.Instance.Insert(new Product() { IxtedexId = 9101, BarCode = "05412345678908", StockByBatch = true });
+            int id = ProductDAO.Instance.Insert(new Product() { IxtedexId = 9101, BarCode = "09990000000019", StockByBatch = true });
             try
             {
-                ItemScan item = ItemScan.GetItemFromBarcode("]C10105412345678908" + "17261231" + "10LOT42");
+                ItemScan item = ItemScan.GetItemFromBarcode("]C10109990000000019" + "17261231" + "10LOT42");
                 Assert.Equal(9101, item.ProductId);
                 Assert.Equal("LOT42", item.BatchNumber);
                 Assert.Equal(new DateTime(2026, 12, 31), item.BestBeforeDate);
