@@ -114,14 +114,5 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
 
         #endregion
 
-        private System.Windows.Forms.Button submitScan;
-        private System.Windows.Forms.Button resetScanBtn;
-        private System.Windows.Forms.TextBox barCodeScanTextBox;
-        private System.Windows.Forms.Button resetBarCodeBtn;
-        private System.Windows.Forms.Button enterBarCodeBtn;
-        private System.Windows.Forms.DataGrid scannedItemsGridView;
-        private System.Windows.Forms.Button removeScanItemBtn;
-        private System.Windows.Forms.Label statusLabel;
-        private System.Windows.Forms.Label inventoryTitleLabel;
     }
 }

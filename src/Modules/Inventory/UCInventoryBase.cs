@@ -234,7 +234,9 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
                 }
             }
 
-            // Runs after _scanItems is settled so the grid shows the resumed or empty list.
+            // Runs after _scanItems is settled so the grid shows the resumed or empty list. The
+            // grid needs its window before a current row can be set on the resumed list.
+            CreateControl();
             HandleDataGrid();
 
             this.barCodeScanTextBox.Focus();
