@@ -69,7 +69,7 @@ namespace Ixtedex.Mobile.App.Tests
                 Assert.Null(dialog.GetVoucherLine().ValidatedLocation);
                 dialog.SetScan("LOC-C%1%03%2%1");
                 dialog.SetScan("5412345678922");
-                Assert.Equal(IxtedexResources.WrongLocationBarcode, Ui.Find<Label>(dialog, "scannedLocationLabel").Text);
+                Assert.Equal(IxtedexResources.WrongLocationBarcode + "\r\nC - 1 - 03 - 2 - 1", Ui.Find<Label>(dialog, "scannedLocationLabel").Text);
                 Assert.Equal("LOC-C%1%03%2%1", dialog.GetVoucherLine().ValidatedLocation.GetBarCode());
             }
         }

@@ -125,7 +125,7 @@ namespace Ixtedex.Mobile.App.Modules.Scan
             }
             catch (Exception)
             {
-                scannedLocationLabel.Text = IxtedexResources.WrongLocationBarcode;
+                scannedLocationLabel.Text = IxtedexResources.WrongLocationBarcode + (ScannedLocation != null ? "\r\n" + ScannedLocation.Label : "");
             }
         }
 
