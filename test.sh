@@ -24,4 +24,4 @@ if ! [ -f "$dir/server-$IXTEDEX_API_PORT.pid" ] || ! kill -0 "$(cat "$dir/server
   started+=($(cat "$dir/server-$IXTEDEX_API_PORT.pid"))
 fi
 
-dotnet test Ixtedex.Mobile.App.sln --nologo
+dotnet test Ixtedex.Mobile.App.sln --nologo --blame-hang-timeout 5m

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Ixtedex.Mobile.App.Model.API;
 using Ixtedex.Mobile.App.Model.Common;
 using Xunit;
 
@@ -31,6 +32,10 @@ namespace Ixtedex.Mobile.App.Tests
                 string database = Path.Combine(Path.GetDirectoryName(typeof(IxtedexMobileAppMainForm).Assembly.Location), "Ixtedex.Mobile.App.Database.sdf");
                 File.Delete(database);
                 _prepared = true;
+                IxtedexMobileAppConfiguration.Instance.APIURL = ApiUrl;
+                string status = APIRequestHandler.DoRequest<IxtedexAPIResponse>(new IxtedexAPIRequest() { Cmd = "list_store" }, true).Status;
+                if (status != "OK")
+                    throw new InvalidOperationException("The stub back office does not answer at " + ApiUrl);
             }
             IxtedexMobileAppConfiguration configuration = IxtedexMobileAppConfiguration.Instance;
             configuration.APIURL = ApiUrl;

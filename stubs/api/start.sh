@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the stand-in back office (server.py) in the background, unless it is already running.
-# The first time it makes a local CA and a localhost certificate with openssl and trusts the CA for
-# Mono (cert-sync --user), so the app's certificate check passes as it is written.
+# The first time it makes a local CA (its name unique, so that Mono's store, which files CAs by
+# subject, keeps each one) and a localhost certificate with openssl, and trusts the CA for Mono
+# (cert-sync --user), so the app's certificate check passes as it is written.
 # Settings: IXTEDEX_API_PORT (default 8443), IXTEDEX_API_DIR (default .stub-api at the repository root).
 set -eu
 here=$(cd "$(dirname "$0")" && pwd)
@@ -16,7 +17,7 @@ if [ -f "$dir/server-$port.pid" ] && kill -0 "$(cat "$dir/server-$port.pid")" 2>
 fi
 
 if [ ! -f "$dir/server.pem" ]; then
-  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=Ixtedex stub CA" \
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=Ixtedex stub CA $(date +%s)-$RANDOM" \
     -keyout "$dir/ca.key" -out "$dir/ca.pem" 2>/dev/null
   openssl req -newkey rsa:2048 -nodes -subj "/CN=localhost" -keyout "$dir/server.key" -out "$dir/server.csr" 2>/dev/null
   printf 'subjectAltName=DNS:localhost,IP:127.0.0.1\nbasicConstraints=CA:FALSE\nextendedKeyUsage=serverAuth\n' > "$dir/server.ext"
