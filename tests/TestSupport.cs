@@ -59,10 +59,14 @@ namespace Ixtedex.Mobile.App.Tests
     /// </summary>
     public static class Ui
     {
-        /// <summary>Runs the action, answering each message box; returns the texts they showed.</summary>
-        public static List<string> Answering(DialogResult answer, Action action)
+        /// <summary>
+        /// Runs the action, answering each message box, and handing each other modal dialog once to
+        /// the dialog action; returns the texts the message boxes showed.
+        /// </summary>
+        public static List<string> Answering(DialogResult answer, Action action, Action<Form> dialog = null)
         {
             var shown = new List<string>();
+            var handled = new HashSet<Form>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
@@ -72,6 +76,10 @@ namespace Ixtedex.Mobile.App.Tests
                     {
                         shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
                         form.DialogResult = answer;
+                    }
+                    else if (dialog != null && form.Modal && form.Visible && handled.Add(form))
+                    {
+                        form.BeginInvoke(new Action(() => dialog(form)));
                     }
                 }
             };

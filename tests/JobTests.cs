@@ -1,0 +1,195 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Ixtedex.Mobile.App.Model.API;
+using Ixtedex.Mobile.App.Model.API.DAO;
+using Ixtedex.Mobile.App.Model.Common;
+using Ixtedex.Mobile.App.Model.Entity;
+using Ixtedex.Mobile.App.Model.EntityDAO;
+using Ixtedex.Mobile.App.Modules.Admin;
+using Ixtedex.Mobile.App.Modules.Delivery;
+using Ixtedex.Mobile.App.Modules.Inventory;
+using Ixtedex.Mobile.App.Modules.Main;
+using Ixtedex.Mobile.App.Modules.Scan;
+using Ixtedex.Mobile.App.Resources;
+using Xunit;
+
+namespace Ixtedex.Mobile.App.Tests
+{
+    /// <summary>The jobs of the home screen, each run through its screens against the stub back office.</summary>
+    public class JobTests
+    {
+        private static IxtedexMobileAppMainForm Open(GUNAppConfigurationType mode, UserControl screen)
+        {
+            TestEnvironment.Prepare(mode);
+            APIRequestHandler.RefreshProductList(null);
+            APIRequestHandler.RefreshStoreList(new ComboBox(), null, false, false);
+            var mainForm = new IxtedexMobileAppMainForm();
+            mainForm.Show();
+            mainForm.LoadUC(screen);
+            return mainForm;
+        }
+
+        [Fact]
+        public void AChangeOfLocationMovesTheStockAndRefusesTheSameLocation()
+        {
+            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCStockMvtIxtedexGUN()))
+            {
+                ((UCStockMvtIxtedexGUN)mainForm.CurrentUserControl).SetScan("LOC-C%1%03%2%1");
+                Ui.Click(mainForm.CurrentUserControl, "submitChangeBtn");
+                var items = Assert.IsType<UCStockMvtIxtedexGUNProductList>(mainForm.CurrentUserControl);
+
+                items.SetScan("LOC-C%1%03%2%1");
+                Assert.Equal(new[] { IxtedexResources.LocationAreTheSame }, Ui.Answering(DialogResult.OK, () => Ui.Click(items, "submitChangeBtn")));
+                items.SetScan("LOC-E%9%01%1%1");
+                Assert.Equal(new[] { "1 line(s) moved" }, Ui.Answering(DialogResult.OK, () => Ui.Click(items, "submitChangeBtn")));
+                Assert.IsType<UCHome>(mainForm.CurrentUserControl);
+            }
+            Assert.Contains(APILocationDAO.Instance.GetItemsAtLocation(Location.GetLocationFromBarCode("LOC-E%9%01%1%1"), 1), c => c.Product == "Cheese 200g");
+        }
+
+        [Fact]
+        public void AnInternalDeliveryWithTheExpectedBoxesIsClosed()
+        {
+            using (var mainForm = Open(GUNAppConfigurationType.ZALMERO, new UCDelivery()))
+            {
+                UserControl screen = mainForm.CurrentUserControl;
+                Ui.Click(screen, "refreshDeliveryListBtn");
+                ListViewItem first = Ui.Find<ListView>(screen, "deliveryListView").Items[0];
+                var delivery = (VoucherAPI)first.Tag;
+                first.Checked = true;
+
+                Ui.Answering(DialogResult.OK, () => Ui.Click(screen, "manageDeliveryBtn"), form =>
+                {
+                    Ui.Find<TextBox>(form, "numberOfBoxesInDeliveryTextbox").Text = delivery.NumberOfItems.ToString();
+                    Ui.Click(form, "manageDeliveryBtn");
+                });
+                Assert.IsType<UCHome>(mainForm.CurrentUserControl);
+                Assert.DoesNotContain(APIVoucherAPIDAO.Instance.GetAll(1, ""), c => c.FollowUpNumber == delivery.FollowUpNumber);
+            }
+        }
+
+        [Fact]
+        public void AVoucherIsPreparedLineByLine()
+        {
+            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCVoucherChoice()))
+            {
+                Ui.Click(mainForm.CurrentUserControl, "refreshVoucherListBtn");
+                ComboBox vouchers = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "voucherComboBox");
+                vouchers.SelectedIndex = 1;
+                var voucher = (VoucherAPI)vouchers.SelectedItem;
+                Ui.Click(mainForm.CurrentUserControl, "handleDeliveryBtn");
+                var screen = Assert.IsType<UCVoucherPrepare>(mainForm.CurrentUserControl);
+
+                Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "startPickingBtn"), form =>
+                {
+                    var line = (VoucherLineScanDetail)form;
+                    line.SetScan(ProductDAO.Instance.GetByIxtedexId(line.VoucherLine.ProductId).BarCode);
+                    Ui.Click(form, "validateBtn");
+                });
+                List<string> shown = Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "validateBtn"));
+                Assert.Equal("Voucher prepared", shown.Last());
+                Assert.DoesNotContain(APIVoucherAPIDAO.Instance.GetDeliveriesToPrepare(1), c => c.IxtedexId == voucher.IxtedexId);
+            }
+        }
+
+        [Fact]
+        public void DeliveriesToStoreArePutAwayAtTheScannedLocations()
+        {
+            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCDeliveryToStoreChoice()))
+            {
+                foreach (ListViewItem delivery in Ui.Find<ListView>(mainForm.CurrentUserControl, "deliveryListView").Items)
+                    delivery.Checked = true;
+                Ui.Click(mainForm.CurrentUserControl, "manageDeliveryBtn");
+                var screen = Assert.IsType<UCVouchersStore>(mainForm.CurrentUserControl);
+
+                Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "startPickingBtn"), form =>
+                {
+                    ((StoreScanItemDetail)form).SetScan("LOC-F%1%01%1%1");
+                    Ui.Click(form, "validateBtn");
+                });
+                List<string> shown = Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "validateBtn"));
+                Assert.Equal("3 line(s) stored", shown.Last());
+            }
+            Assert.Empty(APIVoucherAPIDAO.Instance.GetDeliveriesToStore(1));
+            Assert.Equal(3, APILocationDAO.Instance.GetItemsAtLocation(Location.GetLocationFromBarCode("LOC-F%1%01%1%1"), 1).Count);
+        }
+
+        [Fact]
+        public void AFullInventoryIsCountedAndSent()
+        {
+            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCInventoryFull()))
+            {
+                var screen = (UCInventoryFull)mainForm.CurrentUserControl;
+                screen.SetScan("5412345678946");
+                screen.SetScan("5412345678946");
+                Ui.Click(Ui.OpenForm<InventoryScanItemDetail>(), "validateBtn");
+                Assert.Equal("2.000", Ui.Find<ListView>(screen, "itemsInInventoryListView").Items[0].Text);
+
+                List<string> shown = Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "inventorySubmitBtn"));
+                Assert.Equal("Inventory of 1 line(s) recorded", shown.Last());
+                Assert.Empty(Ui.Find<ListView>(screen, "itemsInInventoryListView").Items);
+            }
+        }
+
+        [Fact]
+        public void WasteIsScannedWithItsReason()
+        {
+            var waste = new List<ScanType>() { ScanType.STOCK_MVT_OUT_WASTE_SCRAPS };
+            ScanItemInProgressDAO.Instance.DeleteAllByScanType(waste);
+            using (var mainForm = Open(GUNAppConfigurationType.PALLET, new UCHome()))
+            {
+                mainForm.LoadUC(mainForm.ucHome);
+                Ui.Click(mainForm.ucHome, "handleDeliveryOutBtn");
+                var screen = Assert.IsType<UCInventory>(mainForm.CurrentUserControl);
+
+                Ui.Answering(DialogResult.OK, () =>
+                {
+                    screen.SetScan("00000012399");
+                    Assert.True(Ui.PumpUntil(() => ScanItemInProgressDAO.Instance.GetAllByScanTypes(waste).Any()));
+                }, form =>
+                {
+                    Ui.Click(form, "refreshReasonsList");
+                    Ui.Find<ComboBox>(form, "reasonsComboBox").SelectedIndex = 1;
+                    Ui.Click(form, "validateBtn");
+                });
+                Assert.True(ScanItemInProgressDAO.Instance.GetAllByScanTypes(waste).Single().ReasonForReturnId > 0);
+            }
+            ScanItemInProgressDAO.Instance.DeleteAllByScanType(waste);
+        }
+
+        [Fact]
+        public void AStockTransferToAnotherStoreIsSent()
+        {
+            using (var mainForm = Open(GUNAppConfigurationType.ZALMERO, new UCStockMouvement()))
+            {
+                ComboBox stores = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "storeComboxBox");
+                stores.SelectedItem = ((List<Store>)stores.DataSource).Single(c => c.Name == "Ixtedex Namur");
+                Ui.Click(mainForm.CurrentUserControl, "transfertOutStoreBtn");
+                var screen = Assert.IsType<UCInventory>(mainForm.CurrentUserControl);
+                Assert.Equal(ScanType.STOCK_MVT_OUT_TRANSFER, screen.ScanType);
+
+                screen.SetScan("00000012398");
+                Assert.True(Ui.PumpUntil(() => Ui.Find<Label>(screen, "statusLabel").Text == string.Format(IxtedexResources.ScanInProgressNumberOfItems, 1)));
+                List<string> shown = Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "submitScan"));
+                Assert.Equal("1 scan(s) received", shown.Last());
+                Assert.IsType<UCHome>(mainForm.CurrentUserControl);
+            }
+        }
+
+        [Fact]
+        public void AUserIsChosenFromTheBackOfficeList()
+        {
+            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCUser()))
+            {
+                Ui.Click(mainForm.CurrentUserControl, "refreshUserListBtn");
+                ComboBox users = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "userComboBox");
+                users.SelectedItem = ((List<User>)users.DataSource).Single(c => c.Label == "Bruno Lefevre");
+                Ui.Click(mainForm.CurrentUserControl, "loginBtn");
+                Assert.Equal(102, IxtedexMobileAppConfiguration.Instance.CurrentUserId);
+                Assert.IsType<UCHome>(mainForm.CurrentUserControl);
+                Assert.Contains("Bruno Lefevre", Ui.Find<Label>(mainForm, "storeLabel").Text);
+            }
+        }
+    }
+}
