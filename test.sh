@@ -6,7 +6,12 @@ cd "$(dirname "$0")"
 export IXTEDEX_API_PORT=${IXTEDEX_API_PORT:-8444}
 export MONO_IOMAP=all
 started=()
-cleanup() { for pid in "${started[@]}"; do kill "$pid" 2>/dev/null || true; done; }
+cleanup() {
+  for pid in "${started[@]}"; do
+    kill "$pid" 2>/dev/null || continue
+    for _ in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done
+  done
+}
 trap cleanup EXIT
 
 if [ -z "${DISPLAY:-}" ]; then
