@@ -19,21 +19,10 @@ namespace Ixtedex.Mobile.App.Tests
     /// <summary>The jobs of the home screen, each run through its screens against the stub back office.</summary>
     public class JobTests
     {
-        private static IxtedexMobileAppMainForm Open(GUNAppConfigurationType mode, UserControl screen)
-        {
-            TestEnvironment.Prepare(mode);
-            APIRequestHandler.RefreshProductList(null);
-            APIRequestHandler.RefreshStoreList(new ComboBox(), null, false, false);
-            var mainForm = new IxtedexMobileAppMainForm();
-            mainForm.Show();
-            mainForm.LoadUC(screen);
-            return mainForm;
-        }
-
         [Fact]
         public void AChangeOfLocationMovesTheStockAndRefusesTheSameLocation()
         {
-            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCStockMvtIxtedexGUN()))
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, new UCStockMvtIxtedexGUN()))
             {
                 ((UCStockMvtIxtedexGUN)mainForm.CurrentUserControl).SetScan("LOC-C%1%03%2%1");
                 Ui.Click(mainForm.CurrentUserControl, "submitChangeBtn");
@@ -51,7 +40,7 @@ namespace Ixtedex.Mobile.App.Tests
         [Fact]
         public void AnInternalDeliveryWithTheExpectedBoxesIsClosed()
         {
-            using (var mainForm = Open(GUNAppConfigurationType.ZALMERO, new UCDelivery()))
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.ZALMERO, new UCDelivery()))
             {
                 UserControl screen = mainForm.CurrentUserControl;
                 Ui.Click(screen, "refreshDeliveryListBtn");
@@ -72,7 +61,7 @@ namespace Ixtedex.Mobile.App.Tests
         [Fact]
         public void AVoucherIsPreparedLineByLine()
         {
-            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCVoucherChoice()))
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, new UCVoucherChoice()))
             {
                 Ui.Click(mainForm.CurrentUserControl, "refreshVoucherListBtn");
                 ComboBox vouchers = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "voucherComboBox");
@@ -96,7 +85,7 @@ namespace Ixtedex.Mobile.App.Tests
         [Fact]
         public void DeliveriesToStoreArePutAwayAtTheScannedLocations()
         {
-            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCDeliveryToStoreChoice()))
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, new UCDeliveryToStoreChoice()))
             {
                 foreach (ListViewItem delivery in Ui.Find<ListView>(mainForm.CurrentUserControl, "deliveryListView").Items)
                     delivery.Checked = true;
@@ -118,7 +107,7 @@ namespace Ixtedex.Mobile.App.Tests
         [Fact]
         public void AFullInventoryIsCountedAndSent()
         {
-            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCInventoryFull()))
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, new UCInventoryFull()))
             {
                 var screen = (UCInventoryFull)mainForm.CurrentUserControl;
                 screen.SetScan("5412345678946");
@@ -137,7 +126,7 @@ namespace Ixtedex.Mobile.App.Tests
         {
             var waste = new List<ScanType>() { ScanType.STOCK_MVT_OUT_WASTE_SCRAPS };
             ScanItemInProgressDAO.Instance.DeleteAllByScanType(waste);
-            using (var mainForm = Open(GUNAppConfigurationType.PALLET, new UCHome()))
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.PALLET, new UCHome()))
             {
                 mainForm.LoadUC(mainForm.ucHome);
                 Ui.Click(mainForm.ucHome, "handleDeliveryOutBtn");
@@ -161,7 +150,7 @@ namespace Ixtedex.Mobile.App.Tests
         [Fact]
         public void AStockTransferToAnotherStoreIsSent()
         {
-            using (var mainForm = Open(GUNAppConfigurationType.ZALMERO, new UCStockMouvement()))
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.ZALMERO, new UCStockMouvement()))
             {
                 ComboBox stores = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "storeComboxBox");
                 stores.SelectedItem = ((List<Store>)stores.DataSource).Single(c => c.Name == "Ixtedex Namur");
@@ -180,7 +169,7 @@ namespace Ixtedex.Mobile.App.Tests
         [Fact]
         public void AUserIsChosenFromTheBackOfficeList()
         {
-            using (var mainForm = Open(GUNAppConfigurationType.BELNENOR, new UCUser()))
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, new UCUser()))
             {
                 Ui.Click(mainForm.CurrentUserControl, "refreshUserListBtn");
                 ComboBox users = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "userComboBox");

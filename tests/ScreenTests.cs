@@ -22,10 +22,8 @@ namespace Ixtedex.Mobile.App.Tests
         [Fact]
         public void TheStockChoiceOpensItsThreeScreens()
         {
-            APIRequestHandler.RefreshStoreList(new ComboBox(), null, false, false);
-            using (var mainForm = new IxtedexMobileAppMainForm())
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, new UCStockMvtChoice()))
             {
-                mainForm.Show();
                 foreach (var choice in new[] { "stockMvtBtn:UCStockMouvement", "changeLocationBtn:UCStockMvtIxtedexGUN", "deliveriesToStoreBtn:UCDeliveryToStoreChoice" })
                 {
                     mainForm.LoadUC(new UCStockMvtChoice());
@@ -38,12 +36,9 @@ namespace Ixtedex.Mobile.App.Tests
         [Fact]
         public void ASupplierDeliverySendsTheScannedLinesWithTheSupplier()
         {
-            APIRequestHandler.RefreshProductList(null);
-            using (var mainForm = new IxtedexMobileAppMainForm())
+            var screen = new UCItemScan(new Supplier() { IxtedexId = 502, Label = "Dairy North" });
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, screen))
             {
-                mainForm.Show();
-                var screen = new UCItemScan(new Supplier() { IxtedexId = 502, Label = "Dairy North" });
-                mainForm.LoadUC(screen);
 
                 screen.SetScan("5412345678946");
                 screen.SetScan("5412345678946");

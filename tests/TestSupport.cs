@@ -47,6 +47,21 @@ namespace Ixtedex.Mobile.App.Tests
             configuration.IsInventoryInProgressOthers = false;
         }
 
+        /// <summary>
+        /// The main form, shown, in that mode, with the back office's products and stores stored
+        /// locally, and the screen loaded.
+        /// </summary>
+        public static IxtedexMobileAppMainForm OpenMainForm(GUNAppConfigurationType mode, UserControl screen)
+        {
+            Prepare(mode);
+            APIRequestHandler.RefreshProductList(null);
+            APIRequestHandler.RefreshStoreList(new ComboBox(), null, false, false);
+            var mainForm = new IxtedexMobileAppMainForm();
+            mainForm.Show();
+            mainForm.LoadUC(screen);
+            return mainForm;
+        }
+
         /// <summary>Forgets the loaded settings, so the next access reads them from the database.</summary>
         public static void ReloadConfiguration()
         {
