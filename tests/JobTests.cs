@@ -11,7 +11,10 @@ using Ixtedex.Mobile.App.Modules.Delivery;
 using Ixtedex.Mobile.App.Modules.Inventory;
 using Ixtedex.Mobile.App.Modules.Main;
 using Ixtedex.Mobile.App.Modules.Scan;
+using Ixtedex.Mobile.App.Model.Utils.Device;
 using Ixtedex.Mobile.App.Resources;
+using Microsoft.Win32;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Ixtedex.Mobile.App.Tests
@@ -65,7 +68,7 @@ namespace Ixtedex.Mobile.App.Tests
             {
                 Ui.Click(mainForm.CurrentUserControl, "refreshVoucherListBtn");
                 ComboBox vouchers = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "voucherComboBox");
-                vouchers.SelectedIndex = 1;
+                vouchers.SelectedItem = ((List<VoucherAPI>)vouchers.DataSource).Single(c => c.FollowUpNumber == 6001);
                 var voucher = (VoucherAPI)vouchers.SelectedItem;
                 Ui.Click(mainForm.CurrentUserControl, "handleDeliveryBtn");
                 var screen = Assert.IsType<UCVoucherPrepare>(mainForm.CurrentUserControl);
@@ -76,10 +79,18 @@ namespace Ixtedex.Mobile.App.Tests
                     line.SetScan(ProductDAO.Instance.GetByIxtedexId(line.VoucherLine.ProductId).BarCode);
                     Ui.Click(form, "validateBtn");
                 });
+                Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "newLineBtn"), form =>
+                {
+                    ((VoucherLineScanDetail)form).SetScan("4006381333931");
+                    Ui.Click(form, "validateBtn");
+                });
                 List<string> shown = Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "validateBtn"));
                 Assert.Equal("Voucher prepared", shown.Last());
                 Assert.DoesNotContain(APIVoucherAPIDAO.Instance.GetDeliveriesToPrepare(1), c => c.IxtedexId == voucher.IxtedexId);
+                Assert.Null(VoucherAPIDAO.Instance.GetByFollowUpNumber(voucher.FollowUpNumber));
             }
+            JToken newLine = StubBackOffice.LastRequest("prepare_voucher")["VoucherLines"].Single(c => (int)c["ProductId"] == 1009);
+            Assert.True((int)newLine["VoucherLineId"] < 0);
         }
 
         [Fact]
@@ -179,6 +190,137 @@ namespace Ixtedex.Mobile.App.Tests
                 Assert.IsType<UCHome>(mainForm.CurrentUserControl);
                 Assert.Contains("Bruno Lefevre", Ui.Find<Label>(mainForm, "storeLabel").Text);
             }
+        }
+        [Fact]
+        public void TheSettingsAreSavedAndHomeShowsTheButtonsOfTheMode()
+        {
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.PALLET, new UCHome()))
+            {
+                IxtedexMobileAppConfiguration.Instance.APIURL = null;
+                UserControl settings = OpenSettings(mainForm);
+                Assert.Equal(new[] { IxtedexResources.MustFillAllFields }, Ui.Answering(DialogResult.OK, () => Ui.Click(settings, "saveConfigurationBtn")));
+                Assert.Null(IxtedexMobileAppConfiguration.Instance.APIURL);
+
+                Ui.Find<TextBox>(settings, "apiUrlTextBox").Text = TestEnvironment.ApiUrl;
+                ComboBox stores = Ui.Find<ComboBox>(settings, "storeComboxBox");
+                stores.SelectedItem = ((List<Store>)stores.DataSource).Single(c => c.IxtedexId == 1);
+                Ui.Find<ComboBox>(settings, "gunAppTypeSelectList").SelectedIndex = 1;
+                Ui.Answering(DialogResult.OK, () => Ui.Click(settings, "saveConfigurationBtn"));
+                Assert.Same(mainForm.ucHome, mainForm.CurrentUserControl);
+                Assert.Equal(GUNAppConfigurationType.ALNEVIA, IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration);
+                Assert.Equal("Deliveries", Ui.Find<Button>(mainForm.ucHome, "deliveryBtn").Text);
+                Assert.False(Ui.Find<Button>(mainForm.ucHome, "handleDeliveryOutBtn").Visible);
+                Assert.True(Ui.Find<Button>(mainForm.ucHome, "productListRefreshBtn").Visible);
+
+                IxtedexMobileAppConfiguration.Instance.CurrentUserId = 101;
+                settings = OpenSettings(mainForm);
+                Ui.Find<ComboBox>(settings, "gunAppTypeSelectList").SelectedIndex = 2;
+                Ui.Answering(DialogResult.OK, () => Ui.Click(settings, "saveConfigurationBtn"));
+                Assert.Same(mainForm.ucHome, mainForm.CurrentUserControl);
+                Assert.Equal(IxtedexResources.SupplierDeliveryMgt, Ui.Find<Button>(mainForm.ucHome, "deliveryBtn").Text);
+                Button extra = Ui.Find<Button>(mainForm.ucHome, "handleDeliveryOutBtn");
+                Assert.True(extra.Visible);
+                Assert.Equal("Vouchers to prepare", extra.Text);
+            }
+        }
+
+        [Fact]
+        public void TheAdminLockRefusesAWrongPasswordAndOpensTheSettingsOnTheRightOne()
+        {
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.VAUBAN, new UCHome()))
+            {
+                string refused = null;
+                bool locked = false;
+                Ui.Answering(DialogResult.OK, () => mainForm.LoadUC(new UCConfiguration()), form =>
+                {
+                    Ui.Find<TextBox>(form, "passwordTxt").Text = "1234";
+                    Ui.Click(form, "btnLogin");
+                    refused = Ui.Find<Label>(form, "invalidPasswordLabel").Text;
+                    locked = form.Visible && form.DialogResult == DialogResult.None;
+                    Ui.Find<TextBox>(form, "passwordTxt").Text = "ADMIN_PASSWORD_PLACEHOLDER";
+                    Ui.Click(form, "btnLogin");
+                });
+                Assert.Equal("Invalid password.", refused);
+                Assert.True(locked);
+                Assert.IsType<UCConfiguration>(mainForm.CurrentUserControl);
+            }
+        }
+
+        [Fact]
+        public void TheWifiProfileIsAddedOnceToTheDriverRegistry()
+        {
+            const string configs = @"Comm\SDCCF10G1\Parms\Configs";
+            Assert.True(WifiUtils.AddIxtedexWifi());
+            RegistryKey key = Registry.LocalMachine.OpenSubKey(configs);
+            Assert.Equal("IXTEDEX_HIDDEN", Registry.LocalMachine.OpenSubKey(configs + @"\Config03").GetValue("SSID"));
+            Assert.Equal(new object[] { 3, 3 }, new[] { key.GetValue("NumConfigs"), key.GetValue("ActiveConfig") });
+
+            Assert.True(WifiUtils.AddIxtedexWifi());
+            key = Registry.LocalMachine.OpenSubKey(configs);
+            Assert.Equal(new object[] { 3, 3 }, new[] { key.GetValue("NumConfigs"), key.GetValue("ActiveConfig") });
+        }
+
+        [Fact]
+        public void AnInventoryOfOtherProductsIsSentAndCleared()
+        {
+            var others = new List<ScanType>() { ScanType.INVENTORY_OTHERS };
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.ALNEVIA, new UCHome()))
+            {
+                mainForm.LoadUC(mainForm.ucHome);
+                Ui.Click(mainForm.ucHome, "inventoryBtn");
+                var screen = Assert.IsType<UCInventoryOther>(mainForm.CurrentUserControl);
+                foreach (string code in new[] { "5412345678915", "5412345678915", "5412345678915", "05412345678908" })
+                    screen.SetScan(code);
+                Assert.True(Ui.PumpUntil(() => Ui.Find<Label>(screen, "statusLabel").Text == string.Format(IxtedexResources.ScanInProgressNumberOfItems, 4)));
+
+                Ui.Answering(DialogResult.OK, () => Ui.Click(screen, "submitScan"), form => Ui.Click(form, "yesBtn"));
+                Assert.Empty(ScanItemInProgressDAO.Instance.GetAllByScanTypes(others));
+            }
+            var sent = StubBackOffice.LastRequest("sendscan")["ScannedItems"].Select(c => (int)c["ScanType"] + " " + c["BarCode"] + " " + (int)c["Quantity"]);
+            Assert.Equal(new[] { "9 5412345678915 3", "9 05412345678908 1" }, sent);
+        }
+
+        [Fact]
+        public void StockMovementsSendTheTransferInWithTheGoodsOutAndEachOutOnItsOwn()
+        {
+            using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.ALNEVIA, new UCHome()))
+            {
+                mainForm.LoadUC(mainForm.ucHome);
+                Ui.Click(mainForm.ucHome, "stockBtn");
+                Ui.Click(mainForm.CurrentUserControl, "transferInBtn");
+                Scan(mainForm, "5412345678946");
+                Ui.Click(mainForm.CurrentUserControl, "submitScan");
+                var goodsOut = Assert.IsType<UCInventoryOther>(mainForm.CurrentUserControl);
+                Assert.Equal(ScanType.STOCK_MVT_IN_TRANSFER_OUT, goodsOut.ScanType);
+                Scan(mainForm, "5412345678960");
+                Ui.Answering(DialogResult.Yes, () => Ui.Click(goodsOut, "submitScan"));
+                Assert.Equal(new[] { 2, 3 }, StubBackOffice.LastRequest("sendscan")["ScannedItems"].Select(c => (int)c["ScanType"]).OrderBy(c => c));
+
+                Ui.Click(mainForm.ucHome, "stockBtn");
+                Ui.Click(mainForm.CurrentUserControl, "transfertOutWasteBtn");
+                Scan(mainForm, "5412345678977");
+                Ui.Answering(DialogResult.Yes, () => Ui.Click(mainForm.CurrentUserControl, "submitScan"));
+                Assert.Equal(new[] { 7 }, StubBackOffice.LastRequest("sendscan")["ScannedItems"].Select(c => (int)c["ScanType"]));
+                Assert.Same(mainForm.ucHome, mainForm.CurrentUserControl);
+            }
+        }
+
+        /// <summary>Opens the settings as the main form does, behind the admin lock, with the right password.</summary>
+        private static UserControl OpenSettings(IxtedexMobileAppMainForm mainForm)
+        {
+            Ui.Answering(DialogResult.OK, () => mainForm.LoadUC(new UCConfiguration()), form =>
+            {
+                Ui.Find<TextBox>(form, "passwordTxt").Text = "ADMIN_PASSWORD_PLACEHOLDER";
+                Ui.Click(form, "btnLogin");
+            });
+            return Assert.IsType<UCConfiguration>(mainForm.CurrentUserControl);
+        }
+
+        private static void Scan(IxtedexMobileAppMainForm mainForm, string code)
+        {
+            var screen = (UCInventoryOther)mainForm.CurrentUserControl;
+            screen.SetScan(code);
+            Assert.True(Ui.PumpUntil(() => Ui.Find<Label>(screen, "statusLabel").Text == string.Format(IxtedexResources.ScanInProgressNumberOfItems, 1)));
         }
     }
 }

@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Ixtedex.Mobile.App.Model.API;
 using Ixtedex.Mobile.App.Model.Common;
+using Ixtedex.Mobile.App.Model.Database;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,6 +33,10 @@ namespace Ixtedex.Mobile.App.Tests
             {
                 string database = Path.Combine(Path.GetDirectoryName(typeof(IxtedexMobileAppMainForm).Assembly.Location), "Ixtedex.Mobile.App.Database.sdf");
                 File.Delete(database);
+                // A screen made before the first Prepare may have opened the old database: the
+                // repository and the settings are made anew on the new one.
+                typeof(IxtedexRepository).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                ReloadConfiguration();
                 _prepared = true;
                 IxtedexMobileAppConfiguration.Instance.APIURL = ApiUrl;
                 string status = APIRequestHandler.DoRequest<IxtedexAPIResponse>(new IxtedexAPIRequest() { Cmd = "list_store" }, true).Status;
@@ -66,6 +72,18 @@ namespace Ixtedex.Mobile.App.Tests
         public static void ReloadConfiguration()
         {
             typeof(IxtedexMobileAppConfiguration).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+    }
+
+    /// <summary>What the stub back office received, read from its log (one JSON line a request).</summary>
+    public static class StubBackOffice
+    {
+        public static JObject LastRequest(string cmd)
+        {
+            string dir = Environment.GetEnvironmentVariable("IXTEDEX_API_DIR") ?? Path.Combine(Path.GetDirectoryName(typeof(StubBackOffice).Assembly.Location), "../../../../.stub-api");
+            string log = Path.Combine(dir, "server-" + (Environment.GetEnvironmentVariable("IXTEDEX_API_PORT") ?? "8443") + ".log");
+            return File.ReadAllLines(log).Where(c => c.StartsWith("{")).Select(c => JObject.Parse(c)["request"] as JObject)
+                .Last(c => c != null && (string)c["Cmd"] == cmd);
         }
     }
 

@@ -215,7 +215,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             // clash with server ids. Example: ids 12 and 15 give -1, ids -1 and 7 give -2. Min()
             // throws when VoucherLines is empty.
             int tmpLineId = this.VoucherLines.Select(c => c.VoucherLineId).Min() - 1;
-            if (tmpLineId > 0)
+            if (tmpLineId > -1)
             {
                 tmpLineId = -1;
             }
@@ -275,7 +275,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                     MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                 // Only after the server accepts is the local voucher removed and the choice screen
                 // shown.
-                VoucherAPIDAO.Instance.Delete(this.Voucher.Id);
+                VoucherAPIDAO.Instance.DeleteByFollowUpNumber(this.Voucher.FollowUpNumber);
 
                 ((IxtedexMobileAppMainForm)this.Parent.Parent).LoadUC(new UCVoucherChoice());
             }

@@ -96,8 +96,13 @@ namespace Ixtedex.Mobile.App.Modules.Main
                 productListRefreshBtn.Enabled = true;
             }
 
-            // Only NATURA and PALLET show the extra button. NATURA also renames the delivery
-            // button, and PALLET uses the extra button for waste management.
+            // Back to the designer's texts with the extra button hidden; then only NATURA and PALLET
+            // show the extra button. NATURA also renames the delivery button, and PALLET uses the
+            // extra button for waste management.
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCHome));
+            deliveryBtn.Text = resources.GetString("deliveryBtn.Text");
+            handleDeliveryOutBtn.Text = resources.GetString("handleDeliveryOutBtn.Text");
+            handleDeliveryOutBtn.Visible = false;
             if (IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration == GUNAppConfigurationType.NATURA)
             {
                 deliveryBtn.Text = IxtedexResources.SupplierDeliveryMgt; //On change le naming
