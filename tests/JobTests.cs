@@ -191,6 +191,7 @@ namespace Ixtedex.Mobile.App.Tests
                 Assert.Contains("Bruno Lefevre", Ui.Find<Label>(mainForm, "storeLabel").Text);
             }
         }
+
         [Fact]
         public void TheSettingsAreSavedAndHomeShowsTheButtonsOfTheMode()
         {

@@ -22,9 +22,14 @@ namespace Ixtedex.Mobile.App.Tests
     {
         private static bool _prepared;
 
+        public static string ApiPort
+        {
+            get { return Environment.GetEnvironmentVariable("IXTEDEX_API_PORT") ?? "8443"; }
+        }
+
         public static string ApiUrl
         {
-            get { return "https://localhost:" + (Environment.GetEnvironmentVariable("IXTEDEX_API_PORT") ?? "8443") + "/api"; }
+            get { return "https://localhost:" + ApiPort + "/api"; }
         }
 
         public static void Prepare(GUNAppConfigurationType mode)
@@ -81,7 +86,7 @@ namespace Ixtedex.Mobile.App.Tests
         public static JObject LastRequest(string cmd)
         {
             string dir = Environment.GetEnvironmentVariable("IXTEDEX_API_DIR") ?? Path.Combine(Path.GetDirectoryName(typeof(StubBackOffice).Assembly.Location), "../../../../.stub-api");
-            string log = Path.Combine(dir, "server-" + (Environment.GetEnvironmentVariable("IXTEDEX_API_PORT") ?? "8443") + ".log");
+            string log = Path.Combine(dir, "server-" + TestEnvironment.ApiPort + ".log");
             return File.ReadAllLines(log).Where(c => c.StartsWith("{")).Select(c => JObject.Parse(c)["request"] as JObject)
                 .Last(c => c != null && (string)c["Cmd"] == cmd);
         }
