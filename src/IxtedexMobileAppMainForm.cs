@@ -65,6 +65,11 @@ namespace Ixtedex.Mobile.App
                 {
                     components.Dispose();
                 }
+                if (myScanner != null)
+                {
+                    myScanner.GoodReadEvent -= new ScannerEngine.LaserEventHandler(myScanner_GoodReadEvent);
+                    myScanner.ScannerEnabled = false;
+                }
             }
             base.Dispose(disposing);
         }
@@ -259,7 +264,7 @@ namespace Ixtedex.Mobile.App
             }
 
             //supprimer tout le contenu de mainpanel : on ne fait permanent que le panel du bas avec store, username et home
-            foreach (Control control in mainPanel.Controls)
+            foreach (Control control in mainPanel.Controls.Cast<Control>().ToArray())
             {
                 //on ne retire pas la home 
                 if (control != ucHome)
@@ -398,21 +403,25 @@ namespace Ixtedex.Mobile.App
             if (_quickTimerOperationInProgress == false)
             {
                 _quickTimerOperationInProgress = true;
-
-                if (CurrentUserControl is UCInventory)
+                try
                 {
-                    UCInventory uc = CurrentUserControl as UCInventory;
-                    uc.TimerHandleQueueScan();
+                    if (CurrentUserControl is UCInventory)
+                    {
+                        UCInventory uc = CurrentUserControl as UCInventory;
+                        uc.TimerHandleQueueScan();
+                    }
+                    // Not an else-if, but the current control can only be one of the two types, so at
+                    // most one queue is handled per tick.
+                    if (CurrentUserControl is UCInventoryOther)
+                    {
+                        UCInventoryOther uc = CurrentUserControl as UCInventoryOther;
+                        uc.TimerHandleQueueScan();
+                    }
                 }
-                // Not an else-if, but the current control can only be one of the two types, so at
-                // most one queue is handled per tick.
-                if (CurrentUserControl is UCInventoryOther)
+                finally
                 {
-                    UCInventoryOther uc = CurrentUserControl as UCInventoryOther;
-                    uc.TimerHandleQueueScan();
+                    _quickTimerOperationInProgress = false;
                 }
-
-                _quickTimerOperationInProgress = false;
             }
         }
 

@@ -16,7 +16,7 @@ namespace Ixtedex.Mobile.App
         {
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
-            Updater updater = new Updater("http://updates.vendor.example/Ixtedex.Mobile.App.Update.Prod.xml");
+            Updater updater = new Updater("https://updates.vendor.example/Ixtedex.Mobile.App.Update.Prod.xml");
             updater.CheckForNewVersion();
 
             IxtedexDeviceInfo.CreateShortcuts();

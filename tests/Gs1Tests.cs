@@ -22,6 +22,11 @@ namespace Ixtedex.Mobile.App.Tests
                 Assert.Equal(9101, item.ProductId);
                 Assert.Equal("LOT42", item.BatchNumber);
                 Assert.Equal(new DateTime(2026, 12, 31), item.BestBeforeDate);
+
+                // Day 00 is the last day of the month, and the batch after it is still read.
+                item = ItemScan.GetItemFromBarcode("]C10109990000000019" + "17270200" + "10LOT43");
+                Assert.Equal("LOT43", item.BatchNumber);
+                Assert.Equal(new DateTime(2027, 2, 28), item.BestBeforeDate);
             }
             finally
             {

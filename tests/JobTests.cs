@@ -67,11 +67,27 @@ namespace Ixtedex.Mobile.App.Tests
             using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, new UCVoucherChoice()))
             {
                 Ui.Click(mainForm.CurrentUserControl, "refreshVoucherListBtn");
+                Assert.Equal(new[] { IxtedexResources.NoInternetConnection }, Offline(() => Ui.Click(mainForm.CurrentUserControl, "refreshVoucherListBtn")));
                 ComboBox vouchers = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "voucherComboBox");
                 vouchers.SelectedItem = ((List<VoucherAPI>)vouchers.DataSource).Single(c => c.FollowUpNumber == 6001);
                 var voucher = (VoucherAPI)vouchers.SelectedItem;
                 Ui.Click(mainForm.CurrentUserControl, "handleDeliveryBtn");
                 var screen = Assert.IsType<UCVoucherPrepare>(mainForm.CurrentUserControl);
+
+                // An emptied quantity box counts as zero for a scan, and is refused by Validate.
+                using (var detail = new VoucherLineScanDetail(screen.VoucherLines.Single(c => c.ProductId == 1001), false))
+                {
+                    detail.Show();
+                    TextBox quantity = Ui.Find<TextBox>(detail, "quantityTextBox");
+                    quantity.Text = "";
+                    detail.SetScan("05412345678908");
+                    quantity.Text = "";
+                    detail.SetScan("05412345678908");
+                    Assert.Equal(1m, decimal.Parse(quantity.Text));
+                    quantity.Text = "";
+                    Assert.Equal(new[] { IxtedexResources.InvalidQuantity }, Ui.Answering(DialogResult.OK, () => Ui.Click(detail, "validateBtn")));
+                    Assert.NotEqual(DialogResult.OK, detail.DialogResult);
+                }
 
                 Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "startPickingBtn"), form =>
                 {
@@ -103,16 +119,20 @@ namespace Ixtedex.Mobile.App.Tests
                 Ui.Click(mainForm.CurrentUserControl, "manageDeliveryBtn");
                 var screen = Assert.IsType<UCVouchersStore>(mainForm.CurrentUserControl);
 
+                // Each row goes to its expected location; the row that expects none goes to F.
                 Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "startPickingBtn"), form =>
                 {
-                    ((StoreScanItemDetail)form).SetScan("LOC-F%1%01%1%1");
+                    Location expected = ((StoreScanItemDetail)form).GetVoucherLine().Location;
+                    ((StoreScanItemDetail)form).SetScan(expected != null ? expected.GetBarCode() : "LOC-F%1%01%1%1");
                     Ui.Click(form, "validateBtn");
                 });
                 List<string> shown = Ui.Answering(DialogResult.Yes, () => Ui.Click(screen, "validateBtn"));
-                Assert.Equal("3 line(s) stored", shown.Last());
+                Assert.Equal("5 line(s) stored", shown.Last());
             }
             Assert.Empty(APIVoucherAPIDAO.Instance.GetDeliveriesToStore(1));
-            Assert.Equal(3, APILocationDAO.Instance.GetItemsAtLocation(Location.GetLocationFromBarCode("LOC-F%1%01%1%1"), 1).Count);
+            var stored = StubBackOffice.LastRequest("store_vouchers")["VoucherLines"].Select(c => c["VoucherLineId"] + " " + c["ValidatedLocation"]["Zone"]);
+            Assert.Equal(new[] { "11 A", "12 C", "13 B", "14 D", "15 F" }, stored.OrderBy(c => c));
+            Assert.Contains(APILocationDAO.Instance.GetItemsAtLocation(Location.GetLocationFromBarCode("LOC-F%1%01%1%1"), 1), c => c.Product == "Chocolate bar");
         }
 
         [Fact]
@@ -175,6 +195,10 @@ namespace Ixtedex.Mobile.App.Tests
                 Assert.Equal("1 scan(s) received", shown.Last());
                 Assert.IsType<UCHome>(mainForm.CurrentUserControl);
             }
+            // With the current store missing from the list, only the placeholder is offered.
+            IxtedexMobileAppConfiguration.Instance.CurrentStoreId = 99;
+            using (var screen = new UCStockMouvement())
+                Assert.Equal(new[] { "---" }, ((List<Store>)Ui.Find<ComboBox>(screen, "storeComboxBox").DataSource).Select(c => c.Name));
         }
 
         [Fact]
@@ -183,6 +207,7 @@ namespace Ixtedex.Mobile.App.Tests
             using (var mainForm = TestEnvironment.OpenMainForm(GUNAppConfigurationType.BELNENOR, new UCUser()))
             {
                 Ui.Click(mainForm.CurrentUserControl, "refreshUserListBtn");
+                Assert.Equal(new[] { IxtedexResources.NoInternetConnection }, Offline(() => Ui.Click(mainForm.CurrentUserControl, "refreshUserListBtn")));
                 ComboBox users = Ui.Find<ComboBox>(mainForm.CurrentUserControl, "userComboBox");
                 users.SelectedItem = ((List<User>)users.DataSource).Single(c => c.Label == "Bruno Lefevre");
                 Ui.Click(mainForm.CurrentUserControl, "loginBtn");
@@ -315,6 +340,20 @@ namespace Ixtedex.Mobile.App.Tests
                 Ui.Click(form, "btnLogin");
             });
             return Assert.IsType<UCConfiguration>(mainForm.CurrentUserControl);
+        }
+
+        /// <summary>Runs the action with the back office out of reach; returns the messages shown.</summary>
+        private static List<string> Offline(System.Action action)
+        {
+            IxtedexMobileAppConfiguration.Instance.APIURL = "https://localhost:1/api";
+            try
+            {
+                return Ui.Answering(DialogResult.OK, action);
+            }
+            finally
+            {
+                IxtedexMobileAppConfiguration.Instance.APIURL = TestEnvironment.ApiUrl;
+            }
         }
 
         private static void Scan(IxtedexMobileAppMainForm mainForm, string code)

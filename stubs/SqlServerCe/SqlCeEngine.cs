@@ -4,7 +4,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         private readonly string _connectionString;
 
@@ -20,6 +20,11 @@ namespace System.Data.SqlServerCe
             if (IO.File.Exists(path))
                 throw new InvalidOperationException("The database file already exists: " + path);
             SqliteConnection.CreateFile(path);
+        }
+
+        /// <summary>Nothing stays open here: the file is made and closed at once.</summary>
+        public void Dispose()
+        {
         }
     }
 }

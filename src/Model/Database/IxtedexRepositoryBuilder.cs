@@ -34,8 +34,8 @@ namespace Ixtedex.Mobile.App.Model.Database
             // to a new, empty database.
             if (!File.Exists(dbPath))
             {
-                SqlCeEngine en = new SqlCeEngine(connectionString);
-                en.CreateDatabase();
+                using (SqlCeEngine en = new SqlCeEngine(connectionString))
+                    en.CreateDatabase();
             }
 
             return connectionString;

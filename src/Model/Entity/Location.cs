@@ -36,6 +36,11 @@ namespace Ixtedex.Mobile.App.Model.Entity
             return base.Equals(obj);
         }
 
+        public override int GetHashCode()
+        {
+            return GetBarCode().GetHashCode();
+        }
+
         public string Zone { get; set; }
         public string Allee { get; set; }
         public string Box { get; set; }

@@ -19,5 +19,10 @@ namespace Ixtedex.Mobile.App.Model.Entity
             Store otherStore = (Store)obj;
             return this.IxtedexId == otherStore.IxtedexId;
         }
+
+        public override int GetHashCode()
+        {
+            return this.IxtedexId;
+        }
     }
 }

@@ -525,12 +525,14 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
                         throw new Exception("Please specify a primary key in the DAO Object");
 
 
-                    SqlCeCommand sqlCeCommand = sqlConnection.CreateCommand();
-                    sqlCeCommand.CommandType = CommandType.Text;
-                    sqlCeCommand.CommandText = "DELETE FROM " + this.GetTableName() + " WHERE " + primaryKeyInformation.DBFieldName + " = @" + primaryKeyInformation.EntityFieldName;
-                    sqlCeCommand.Parameters.Add(new SqlCeParameter("@" + primaryKeyInformation.EntityFieldName, id));
+                    using (SqlCeCommand sqlCeCommand = sqlConnection.CreateCommand())
+                    {
+                        sqlCeCommand.CommandType = CommandType.Text;
+                        sqlCeCommand.CommandText = "DELETE FROM " + this.GetTableName() + " WHERE " + primaryKeyInformation.DBFieldName + " = @" + primaryKeyInformation.EntityFieldName;
+                        sqlCeCommand.Parameters.Add(new SqlCeParameter("@" + primaryKeyInformation.EntityFieldName, id));
 
-                    IxtedexRepository.Instance.ExecuteNonQuery(sqlCeCommand);
+                        IxtedexRepository.Instance.ExecuteNonQuery(sqlCeCommand);
+                    }
                 }
 
             }

@@ -49,12 +49,21 @@ namespace Ixtedex.Mobile.App.Modules.Admin
         private void refreshUserListBtn_Click(object sender, EventArgs e)
         {
             IxtedexUITools.ShowLoadingForm();
-            var users = APIUserDAO.Instance.GetAll(IxtedexMobileAppConfiguration.Instance.CurrentStoreId);
-            UserDAO.Instance.DeleteAll("");
-            UserDAO.Instance.BulkInsert(users);
-            var newUsers = UserDAO.Instance.GetAll("", "", null, "").OrderBy(c => c.Label).ToList();
-            RefreshUserComboBox(newUsers);
-            IxtedexUITools.HideLoadingForm();
+            try
+            {
+                var users = APIUserDAO.Instance.GetAll(IxtedexMobileAppConfiguration.Instance.CurrentStoreId);
+                // An empty list is also what a failed request gives: the local users are kept.
+                if (!users.Any())
+                    return;
+                UserDAO.Instance.DeleteAll("");
+                UserDAO.Instance.BulkInsert(users);
+                var newUsers = UserDAO.Instance.GetAll("", "", null, "").OrderBy(c => c.Label).ToList();
+                RefreshUserComboBox(newUsers);
+            }
+            finally
+            {
+                IxtedexUITools.HideLoadingForm();
+            }
         }
 
         /// <summary>

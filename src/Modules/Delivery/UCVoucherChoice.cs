@@ -84,22 +84,30 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         private void refreshVoucherListBtn_Click(object sender, EventArgs e)
         {
             IxtedexUITools.ShowLoadingForm();
+            try
+            {
+                var lstDeliveriesToPrepare = APIVoucherAPIDAO.Instance.GetDeliveriesToPrepare(IxtedexMobileAppConfiguration.Instance.CurrentStoreId);
 
-            // Clears the cached type 4 vouchers before inserting the fresh server list so old
-            // entries do not stay alongside new ones.
-            VoucherAPIDAO.Instance.DeleteAll("voucher_type_id = " + 4);
+                // An empty list is also what a failed request gives: the cached vouchers are kept.
+                if (!lstDeliveriesToPrepare.Any())
+                    return;
 
-            var lstDeliveriesToPrepare = APIVoucherAPIDAO.Instance.GetDeliveriesToPrepare(IxtedexMobileAppConfiguration.Instance.CurrentStoreId);
+                // Clears the cached type 4 vouchers before inserting the fresh server list so old
+                // entries do not stay alongside new ones.
+                VoucherAPIDAO.Instance.DeleteAll("voucher_type_id = " + 4);
 
-            VoucherAPIDAO.Instance.BulkInsert(lstDeliveriesToPrepare);
+                VoucherAPIDAO.Instance.BulkInsert(lstDeliveriesToPrepare);
 
-            // The combo is filled from the server list, not re-read from the database, so it
-            // matches what was just inserted.
-            RefreshVoucherComboBox((from c in lstDeliveriesToPrepare
-                                    orderby c.Label
-                                    select c).ToList());
-
-            IxtedexUITools.HideLoadingForm();
+                // The combo is filled from the server list, not re-read from the database, so it
+                // matches what was just inserted.
+                RefreshVoucherComboBox((from c in lstDeliveriesToPrepare
+                                        orderby c.Label
+                                        select c).ToList());
+            }
+            finally
+            {
+                IxtedexUITools.HideLoadingForm();
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -183,6 +183,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
 				}
 			}
+			this.ScanDetailForm.Dispose();
         }
 
         internal void SetScan(string lecodescane)

@@ -156,9 +156,9 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         }
 
         /// <summary>
-        /// Shows the check dialog modally, then colours every row with the same product and batch.
-        /// Red means no location was validated, orange means it differs from the expected one, and
-        /// green means it matches.
+        /// Shows the check dialog modally, then colours the checked row. Red means no location was
+        /// validated, orange means it differs from the expected one, and green means it matches or
+        /// none was expected.
         /// </summary>
         private void HandleAPILine(ListItemVoucherStore apiItem)
         {
@@ -170,7 +170,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                 var it = item.Tag as ListItemVoucherStore;
                 if (it != null)
                 {
-                    if (it.ProductId == apiItem.ProductId && it.BatchNumber == apiItem.BatchNumber)
+                    if (it == apiItem)
                     {
                         var wp = ScanDetailForm.GetVoucherLine();
                         if (wp.ValidatedLocation == null)
@@ -178,7 +178,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                             item.BackColor = Color.Red;
                             item.ForeColor = Color.White;
                         }
-                        else if (wp.ValidatedLocation.Label != it.Location.Label)
+                        else if (it.Location != null && wp.ValidatedLocation.Label != it.Location.Label)
                         {
                             item.BackColor = Color.Orange;
                             item.ForeColor = Color.White;
@@ -198,6 +198,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                     }
                 }
             }
+            ScanDetailForm.Dispose();
         }
 
         /// <summary>

@@ -62,6 +62,13 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
         private void validateBtn_Click(object sender, EventArgs e)
         {
+            decimal tmp;
+            if (!decimal.TryParse(quantityTextBox.Text, out tmp))
+            {
+                MessageBox.Show(IxtedexResources.InvalidQuantity, IxtedexResources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                return;
+            }
+
             // A line id of zero or less marks a product added on the spot: it needs a scanned
             // product but skips the expected-quantity check.
             if (VoucherLine.VoucherLineId <= 0)
@@ -74,10 +81,6 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             }
             else
             {
-                // Throws on text that is not a decimal, such as an empty box after the user clears
-                // it.
-                decimal tmp = decimal.Parse(quantityTextBox.Text);
-
                 if (VoucherLine.Quantity != tmp)
                 {
                     DialogResult boxResult = MessageBox.Show(IxtedexResources.QuantityIsNotWhatWasExpectedDoYouWantToContinue, IxtedexResources.Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
@@ -131,10 +134,9 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         {
             try
             {
-                // Values below 11 clamp to zero instead of subtracting, so 10.5 becomes 0 rather
-                // than 0.5.
+                // Values below 10 clamp to zero, so the quantity never goes negative.
                 decimal tmp = decimal.Parse(quantityTextBox.Text);
-                if (tmp < 11)
+                if (tmp < 10)
                     quantityTextBox.Text = "0";
                 else
                     quantityTextBox.Text = (tmp - 10).Display(3, false);
@@ -224,8 +226,9 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                 if (PreviousScan == lecodescane)
                 {
                     // The repeat-scan path skips product and batch checks, which already ran on
-                    // the first scan.
-                    decimal tmp = decimal.Parse(quantityTextBox.Text);
+                    // the first scan. An emptied quantity box counts as zero.
+                    decimal tmp;
+                    decimal.TryParse(quantityTextBox.Text, out tmp);
                     quantityTextBox.Text = (tmp + 1).Display(3, false);
                     validateBtn.Focus();
                     return;
@@ -295,7 +298,8 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             // Recorded only after all checks pass, so a rejected scan can be retried with another
             // code.
             PreviousScan = lecodescane;
-            decimal tmp2 = decimal.Parse(quantityTextBox.Text);
+            decimal tmp2;
+            decimal.TryParse(quantityTextBox.Text, out tmp2);
             quantityTextBox.Text = (tmp2 + 1).Display(3, false);
             validateBtn.Focus();
         }

@@ -222,10 +222,15 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             if (string.IsNullOrEmpty(CurrentBarcodeQueueInTreatment) && BarCodeTextQueue.Count > 0)
             {
                 CurrentBarcodeQueueInTreatment = BarCodeTextQueue.First();
-                this.HandleScanDo(CurrentBarcodeQueueInTreatment);
-
-                BarCodeTextQueue.Remove(CurrentBarcodeQueueInTreatment);
-                CurrentBarcodeQueueInTreatment = null;
+                try
+                {
+                    this.HandleScanDo(CurrentBarcodeQueueInTreatment);
+                }
+                finally
+                {
+                    BarCodeTextQueue.Remove(CurrentBarcodeQueueInTreatment);
+                    CurrentBarcodeQueueInTreatment = null;
+                }
             }
         }
 

@@ -84,6 +84,14 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
                 var item = itemsInInventoryListView.Items[itemsInInventoryListView.SelectedIndices[0]];
                 if (item != null)
                 {
+                    // A detail form still open is handed off first, as a new scan does, so its
+                    // line is not lost.
+                    if (ScanItemDetail != null)
+                    {
+                        if (!ScanItemDetail.IsValidScan())
+                            return;
+                        ScanItemDetail.HandleChangeProduct();
+                    }
                     EditListViewItem = item;
                     var iteminventory = item.Tag as ItemScan;
                     PreviousScanCode = iteminventory.BarcodeScanned;

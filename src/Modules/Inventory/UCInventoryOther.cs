@@ -289,12 +289,16 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             if (string.IsNullOrEmpty(CurrentBarcodeQueueInTreatment) && BarCodeTextQueue.Count > 0)
             {
                 CurrentBarcodeQueueInTreatment = BarCodeTextQueue.First();
-
-                HandleScanDo(CurrentBarcodeQueueInTreatment);
-
-                //Delete current in queue
-                BarCodeTextQueue.Remove(CurrentBarcodeQueueInTreatment);
-                CurrentBarcodeQueueInTreatment = null;
+                try
+                {
+                    HandleScanDo(CurrentBarcodeQueueInTreatment);
+                }
+                finally
+                {
+                    //Delete current in queue
+                    BarCodeTextQueue.Remove(CurrentBarcodeQueueInTreatment);
+                    CurrentBarcodeQueueInTreatment = null;
+                }
             }
         }
         #endregion

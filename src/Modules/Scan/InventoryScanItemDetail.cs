@@ -262,7 +262,7 @@ namespace Ixtedex.Mobile.App.Modules.Scan
         }
 
         /// <summary>
-        /// Values below 11 drop to 0 rather than going negative or stopping at 1: 10.5 gives 0, 12
+        /// Values below 10 drop to 0 rather than going negative: 9.5 gives 0, 10.5 gives 0.5, 12
         /// gives 2.
         /// </summary>
         private void lessTenBtn_Click(object sender, EventArgs e)
@@ -270,7 +270,7 @@ namespace Ixtedex.Mobile.App.Modules.Scan
             try
             {
                 decimal quantity = decimal.Parse(quantityTextBox.Text);
-                if (quantity < 11)
+                if (quantity < 10)
                 {
                     quantityTextBox.Text = "0";
                 }

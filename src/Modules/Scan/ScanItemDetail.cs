@@ -138,8 +138,8 @@ namespace Ixtedex.Mobile.App.Modules.Scan
         }
 
         /// <summary>
-        /// Anything below 11 drops to 0 rather than subtracting, so the value never goes negative;
-        /// for example 10.5 becomes 0 and 25 becomes 15.
+        /// Anything below 10 drops to 0 rather than subtracting, so the value never goes negative;
+        /// for example 9.5 becomes 0, 10.5 becomes 0.5 and 25 becomes 15.
         /// </summary>
         private void lessTenBtn_Click(object sender, EventArgs e)
         {
@@ -147,7 +147,7 @@ namespace Ixtedex.Mobile.App.Modules.Scan
             try
             {
                 quantity = decimal.Parse(quantityTextBox.Text);
-                if (quantity < 11)
+                if (quantity < 10)
                 {
                     quantityTextBox.Text = "0";
                 }

@@ -13,8 +13,7 @@ namespace Ixtedex.Mobile.App.Model.Utils.Barcode
 
             try
             {
-                // Any exception is swallowed. Null comes back only if this parse fails; a later
-                // failure returns the fields gathered so far.
+                // Any exception is swallowed. Null comes back only if this parse fails.
                 var gs = GS1.Parse(s, true);
 
                 result = new BarcodeGS1Decoded();
@@ -27,8 +26,8 @@ namespace Ixtedex.Mobile.App.Model.Utils.Barcode
 
                     // AI 15 and 17 both fill BestBeforeDate, and the first one wins. "251231"
                     // gives 31 Dec 2025.
-                    if (pair.Key.AI == "15" && pair.Value != "") if (!result.BestBeforeDate.HasValue) result.BestBeforeDate = DateTime.ParseExact(pair.Value, "yyMMdd", CultureInfo.InvariantCulture);
-                    if (pair.Key.AI == "17" && pair.Value != "") if (!result.BestBeforeDate.HasValue) result.BestBeforeDate = DateTime.ParseExact(pair.Value, "yyMMdd", CultureInfo.InvariantCulture);
+                    if (pair.Key.AI == "15" && pair.Value != "") if (!result.BestBeforeDate.HasValue) result.BestBeforeDate = ParseDate(pair.Value);
+                    if (pair.Key.AI == "17" && pair.Value != "") if (!result.BestBeforeDate.HasValue) result.BestBeforeDate = ParseDate(pair.Value);
 
                     // Control characters, such as a group separator left in the value, are
                     // stripped from the batch number.
@@ -41,6 +40,19 @@ namespace Ixtedex.Mobile.App.Model.Utils.Barcode
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// A "yyMMdd" date, where day "00" means the last day of the month ("261200" gives 31 Dec
+        /// 2026); null when it is no date, so the other fields are still read.
+        /// </summary>
+        private static DateTime? ParseDate(string value)
+        {
+            bool endOfMonth = value.Length == 6 && value.EndsWith("00");
+            DateTime date;
+            if (!DateTime.TryParseExact(endOfMonth ? value.Substring(0, 4) + "01" : value, "yyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+                return null;
+            return endOfMonth ? date.AddMonths(1).AddDays(-1) : date;
         }
     }
 }

@@ -29,6 +29,7 @@ namespace Ixtedex.Mobile.App.Model.Utils.Device
                 // Profiles are numbered Config01 up to ConfigNN, where NN is NumConfigs; numconfig
                 // becomes the number of the new one.
                 int numconfig = int.Parse(key.GetValue("NumConfigs").ToString());
+                key.Close();
 
                 numconfig++;
 
@@ -40,11 +41,10 @@ namespace Ixtedex.Mobile.App.Model.Utils.Device
                 {
                     location = @"Comm\SDCCF10G1\Parms\Configs\Config" + i.ToString("00");
                     key = Registry.LocalMachine.OpenSubKey(location);
-                    if (key.GetValue("SSID").ToString() == "IXTEDEX_HIDDEN")
-                    {
-                        exist = true;
+                    exist = key.GetValue("SSID").ToString() == "IXTEDEX_HIDDEN";
+                    key.Close();
+                    if (exist)
                         break;
-                    }
                 }
 
                 // Existing profile: leave the count and the active profile unchanged.
@@ -67,11 +67,12 @@ namespace Ixtedex.Mobile.App.Model.Utils.Device
                 //creation de la nouvelle config wifi
                 location = @"Comm\SDCCF10G1\Parms\Configs";
 
-                key = Registry.LocalMachine.OpenSubKey(location, true);
+                RegistryKey configsKey = Registry.LocalMachine.OpenSubKey(location, true);
 
                 // The name is zero-padded to two digits to match the existing keys, for example
                 // Config03.
-                key = key.CreateSubKey("Config" + numconfig.ToString("00"));
+                key = configsKey.CreateSubKey("Config" + numconfig.ToString("00"));
+                configsKey.Close();
 
 
                 //on configure la connection	

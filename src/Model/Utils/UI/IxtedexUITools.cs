@@ -61,7 +61,7 @@ namespace Ixtedex.Mobile.App.Model.Utils.UI
             {
                 var currentStore = stores.FirstOrDefault(s => s.IxtedexId == IxtedexMobileAppConfiguration.Instance.CurrentStoreId);
                 
-                stores = stores.Where(c => c.IxtedexId != IxtedexMobileAppConfiguration.Instance.CurrentStoreId && c.CompanyId == currentStore.CompanyId).ToList();
+                stores = stores.Where(c => c.IxtedexId != IxtedexMobileAppConfiguration.Instance.CurrentStoreId && currentStore != null && c.CompanyId == currentStore.CompanyId).ToList();
                 
                 // Id -1 marks "no store chosen"; the IxtedexId is left unset.
                 stores.Insert(0, new Store() { Id = -1, Name = "---" });
