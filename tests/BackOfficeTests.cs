@@ -14,8 +14,6 @@ namespace Ixtedex.Mobile.App.Tests
 {
     public class BackOfficeTests
     {
-        private const string StoppedBackOffice = "https://localhost:1/api";
-
         public BackOfficeTests()
         {
             TestEnvironment.Prepare(GUNAppConfigurationType.VAUBAN);
@@ -28,7 +26,7 @@ namespace Ixtedex.Mobile.App.Tests
             Assert.Equal("OK", stores.Status);
             Assert.Contains(stores.Items, c => c.Label == "Zalmero Depot");
 
-            IxtedexMobileAppConfiguration.Instance.APIURL = StoppedBackOffice;
+            IxtedexMobileAppConfiguration.Instance.APIURL = TestEnvironment.StoppedBackOffice;
             IxtedexListResponse failed = APIRequestHandler.DoRequest<IxtedexListResponse>(new IxtedexAPIRequest() { Cmd = "list_store" }, true);
             Assert.Equal("ERROR", failed.Status);
             Assert.Equal(-1, APIRequestHandler.GetInventoryCountInStore(1));

@@ -345,7 +345,7 @@ namespace Ixtedex.Mobile.App.Tests
         /// <summary>Runs the action with the back office out of reach; returns the messages shown.</summary>
         private static List<string> Offline(System.Action action)
         {
-            IxtedexMobileAppConfiguration.Instance.APIURL = "https://localhost:1/api";
+            IxtedexMobileAppConfiguration.Instance.APIURL = TestEnvironment.StoppedBackOffice;
             try
             {
                 return Ui.Answering(DialogResult.OK, action);

@@ -27,6 +27,9 @@ namespace Ixtedex.Mobile.App.Tests
             get { return Environment.GetEnvironmentVariable("IXTEDEX_API_PORT") ?? "8443"; }
         }
 
+        /// <summary>A back office that does not answer: nothing listens on port 1.</summary>
+        public const string StoppedBackOffice = "https://localhost:1/api";
+
         public static string ApiUrl
         {
             get { return "https://localhost:" + ApiPort + "/api"; }
