@@ -348,8 +348,8 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
         /// </summary>
         public int Insert(T objectToSave)
         {
-            FieldMappingInformation ixtedexMappingInfo = this.GetMappingInformation().FirstOrDefault(c => c.IsPrimaryKey);
-            if(ixtedexMappingInfo==null)
+            FieldMappingInformation primaryKeyInformation = this.GetMappingInformation().FirstOrDefault(c => c.IsPrimaryKey);
+            if(primaryKeyInformation==null)
                 throw new Exception("Please specify a primary key in the DAO Object");
 
             int retour = -1;
@@ -390,7 +390,7 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
                         if (id != DBNull.Value)
                         {
                             retour = int.Parse(id.ToString());
-                            objectToSave.SetPropValue(ixtedexMappingInfo.EntityFieldName, retour);
+                            objectToSave.SetPropValue(primaryKeyInformation.EntityFieldName, retour);
                         }
 
                     }
@@ -408,8 +408,8 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
 
         public void Update(T objectToSave)
         {
-            FieldMappingInformation ixtedexMappingInfo = this.GetMappingInformation().FirstOrDefault(c => c.IsPrimaryKey);
-            if (ixtedexMappingInfo == null)
+            FieldMappingInformation primaryKeyInformation = this.GetMappingInformation().FirstOrDefault(c => c.IsPrimaryKey);
+            if (primaryKeyInformation == null)
                 throw new Exception("Please specify a primary key in the DAO Object");
 
             try
@@ -423,7 +423,7 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
 
 
                         sqlCeCommand.CommandText = "UPDATE " + this.GetTableName() + " SET " + string.Join(", ", this.GetMappingInformation().Where(c => !c.IsPrimaryKey).Select(c => "[" + c.DBFieldName + "] = @" + c.EntityFieldName).ToArray())
-                                                                                       + " WHERE " + ixtedexMappingInfo.DBFieldName + " = @" + ixtedexMappingInfo.EntityFieldName;
+                                                                                       + " WHERE " + primaryKeyInformation.DBFieldName + " = @" + primaryKeyInformation.EntityFieldName;
 
                         // Unlike the SET list, this loop includes the key, which supplies the
                         // WHERE parameter.

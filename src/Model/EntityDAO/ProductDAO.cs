@@ -65,15 +65,15 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
         /// </summary>
         public Product GetByBarCode(string barcode)
         {
-            var barcode1 = "0" + barcode;
+            var otherBarcode = "0" + barcode;
             if (barcode.Length == 14 && barcode.StartsWith("0"))
             {
-                barcode1 = barcode.Substring(1, barcode.Length - 1);
+                otherBarcode = barcode.Substring(1, barcode.Length - 1);
             }
             // Single quotes are doubled because both values are placed inside SQL string literals.
             var safeBarcode = barcode.Replace("'", "''");
-            var safeBarcode1 = barcode1.Replace("'", "''");
-            return GetAll("", " (barcode = '" + safeBarcode + "' OR barcode = '" + safeBarcode1 + "') ", null, null).FirstOrDefault();
+            var safeOtherBarcode = otherBarcode.Replace("'", "''");
+            return GetAll("", " (barcode = '" + safeBarcode + "' OR barcode = '" + safeOtherBarcode + "') ", null, null).FirstOrDefault();
         }
 
         /// <summary>

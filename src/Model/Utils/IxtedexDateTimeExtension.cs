@@ -120,8 +120,8 @@ namespace Ixtedex.Mobile.App.Model.Utils
         {
             // Rounds up to the next multiple of d since tick zero: 10:07 with 15 minutes gives
             // 10:15, and an exact multiple stays unchanged.
-            long twoMitiPart = dt.Ticks % d.Ticks;
-            long delta = twoMitiPart != 0 ? d.Ticks - twoMitiPart : 0;
+            long remainder = dt.Ticks % d.Ticks;
+            long delta = remainder != 0 ? d.Ticks - remainder : 0;
             return new DateTime(dt.Ticks + delta, dt.Kind);
         }
 

@@ -66,11 +66,11 @@ namespace Ixtedex.Mobile.App.Modules.Admin
             }
             if (storeComboxBox.SelectedItem != null)
             {
-                Model.Entity.Store st = storeComboxBox.SelectedItem as Model.Entity.Store;
-                if (st != null && st.IxtedexId > 0)
+                Model.Entity.Store store = storeComboxBox.SelectedItem as Model.Entity.Store;
+                if (store != null && store.IxtedexId > 0)
                 {
-                    IxtedexMobileAppConfiguration.Instance.CurrentStoreId = st.IxtedexId;
-                    IxtedexMobileAppConfiguration.Instance.CurrentStoreLabel = st.Name;
+                    IxtedexMobileAppConfiguration.Instance.CurrentStoreId = store.IxtedexId;
+                    IxtedexMobileAppConfiguration.Instance.CurrentStoreLabel = store.Name;
                 }
                 else
                 {
@@ -84,10 +84,10 @@ namespace Ixtedex.Mobile.App.Modules.Admin
             IxtedexMobileAppConfiguration.Instance.BatchAreMandatory = batchMandatoryCheckbox.Checked;
             if (gunAppTypeSelectList.SelectedItem != null)
             {
-                IxtedexBindingValue abv = gunAppTypeSelectList.SelectedItem as IxtedexBindingValue;
-                if (abv != null)
+                IxtedexBindingValue selectedType = gunAppTypeSelectList.SelectedItem as IxtedexBindingValue;
+                if (selectedType != null)
                 {
-                    IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration = (GUNAppConfigurationType)abv.Value;
+                    IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration = (GUNAppConfigurationType)selectedType.Value;
                 }
                 else
                 {
@@ -147,10 +147,10 @@ namespace Ixtedex.Mobile.App.Modules.Admin
 
                 if (gunAppTypeSelectList.SelectedItem != null)
                 {
-                    IxtedexBindingValue abv = gunAppTypeSelectList.SelectedItem as IxtedexBindingValue;
-                    if (abv != null)
+                    IxtedexBindingValue selectedType = gunAppTypeSelectList.SelectedItem as IxtedexBindingValue;
+                    if (selectedType != null)
                     {
-                        IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration = (GUNAppConfigurationType)abv.Value;
+                        IxtedexMobileAppConfiguration.Instance.GUNAppConfiguration = (GUNAppConfigurationType)selectedType.Value;
                         refreshProductsBtn.Enabled = true;
                     }
                 }

@@ -42,15 +42,15 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             VoucherAPIDAO.Instance.DeleteAll("");
 
             // Label research
-            string qs = "";
+            string search = "";
             // An empty search box sends an empty query string rather than null.
             if (!string.IsNullOrEmpty(searchDeliveryTextBox.Text))
             {
-                qs = searchDeliveryTextBox.Text;
+                search = searchDeliveryTextBox.Text;
             }
 
             // Active deliveries request
-            List<VoucherAPI> internalDeliveries = APIVoucherAPIDAO.Instance.GetAll(IxtedexMobileAppConfiguration.Instance.CurrentStoreId, qs).OrderBy(c => c.Label).ToList();
+            List<VoucherAPI> internalDeliveries = APIVoucherAPIDAO.Instance.GetAll(IxtedexMobileAppConfiguration.Instance.CurrentStoreId, search).OrderBy(c => c.Label).ToList();
 
             // Save in DB
             if (internalDeliveries != null)

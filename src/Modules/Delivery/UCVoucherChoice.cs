@@ -57,12 +57,12 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         {
             if (voucherComboBox.SelectedItem != null)
             {
-                var vouApi = voucherComboBox.SelectedItem as VoucherAPI;
+                var voucher = voucherComboBox.SelectedItem as VoucherAPI;
                 // The double Parent cast assumes this control is hosted two levels inside the main
                 // form.
-                if (vouApi != null && vouApi.IxtedexId > 0)
+                if (voucher != null && voucher.IxtedexId > 0)
                 {
-                    ((IxtedexMobileAppMainForm)this.Parent.Parent).LoadUC(new UCVoucherPrepare(vouApi));
+                    ((IxtedexMobileAppMainForm)this.Parent.Parent).LoadUC(new UCVoucherPrepare(voucher));
                 }
             }            
         }
@@ -73,8 +73,8 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
             if (voucherComboBox.SelectedItem != null)
             {
-                var vouApi = voucherComboBox.SelectedItem as VoucherAPI;
-                if (vouApi != null && vouApi.IxtedexId > 0)
+                var voucher = voucherComboBox.SelectedItem as VoucherAPI;
+                if (voucher != null && voucher.IxtedexId > 0)
                 {
                     handleDeliveryBtn.Enabled = true;
                 }

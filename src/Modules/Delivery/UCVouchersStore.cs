@@ -102,8 +102,8 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
             foreach (var item in ListItems)
             {
-                var li = CreateListViewItem(item);
-                itemsInVoucherListView.Items.Add(li);
+                var listViewItem = CreateListViewItem(item);
+                itemsInVoucherListView.Items.Add(listViewItem);
             }
         }
 
@@ -115,25 +115,25 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         /// </summary>
         private System.Windows.Forms.ListViewItem CreateListViewItem(ListItemVoucherStore line)
         {
-            System.Windows.Forms.ListViewItem ItemListV = new System.Windows.Forms.ListViewItem();
-            ItemListV.Text = line.Quantity.Display(3, false);
+            System.Windows.Forms.ListViewItem listViewItem = new System.Windows.Forms.ListViewItem();
+            listViewItem.Text = line.Quantity.Display(3, false);
 
             if (line.Location != null)
             {
-                ItemListV.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = line.Location.Label });
+                listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = line.Location.Label });
             }
             else
             {
-                ItemListV.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = "" });
+                listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = "" });
             }
 
-            ItemListV.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = "" });
-            ItemListV.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = line.ProductLabel });
-            ItemListV.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = line.BatchNumber });
+            listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = "" });
+            listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = line.ProductLabel });
+            listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = line.BatchNumber });
 
             // HandleAPILine and validateBtn_Click read the row back from this tag.
-            ItemListV.Tag = line;
-            return ItemListV;
+            listViewItem.Tag = line;
+            return listViewItem;
         }
 
         public List<VoucherLineAPI> VoucherLines { get; set; }
@@ -167,18 +167,18 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
             foreach (System.Windows.Forms.ListViewItem item in itemsInVoucherListView.Items)
             {
-                var it = item.Tag as ListItemVoucherStore;
-                if (it != null)
+                var listItem = item.Tag as ListItemVoucherStore;
+                if (listItem != null)
                 {
-                    if (it == apiItem)
+                    if (listItem == apiItem)
                     {
-                        var wp = ScanDetailForm.GetVoucherLine();
-                        if (wp.ValidatedLocation == null)
+                        var validatedLine = ScanDetailForm.GetVoucherLine();
+                        if (validatedLine.ValidatedLocation == null)
                         {
                             item.BackColor = Color.Red;
                             item.ForeColor = Color.White;
                         }
-                        else if (it.Location != null && wp.ValidatedLocation.Label != it.Location.Label)
+                        else if (listItem.Location != null && validatedLine.ValidatedLocation.Label != listItem.Location.Label)
                         {
                             item.BackColor = Color.Orange;
                             item.ForeColor = Color.White;
@@ -190,10 +190,10 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                         }
                         // Stored on the row so validateBtn_Click can pass it on to the voucher
                         // lines.
-                        it.ValidatedLocation = wp.ValidatedLocation;
-                        if(it.ValidatedLocation!=null)
+                        listItem.ValidatedLocation = validatedLine.ValidatedLocation;
+                        if(listItem.ValidatedLocation!=null)
                         {
-                            item.SubItems[2].Text = wp.ValidatedLocation.Label;
+                            item.SubItems[2].Text = validatedLine.ValidatedLocation.Label;
                         }
                     }
                 }
@@ -213,24 +213,24 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         }
         private void validateBtn_Click(object sender, EventArgs e)
         {
-            var APIVoucherLines = new List<VoucherLineAPI>();
+            var linesToSend = new List<VoucherLineAPI>();
             var needAlert = false;
 
             // Each row's validated location is copied to all the voucher lines it merges before
             // they are sent.
             foreach (ListViewItem item in itemsInVoucherListView.Items)
             {
-                var lineV = item.Tag as ListItemVoucherStore;
-                if (lineV != null)
+                var listItem = item.Tag as ListItemVoucherStore;
+                if (listItem != null)
                 {
-                    foreach (var line in lineV.VoucherLines)
+                    foreach (var line in listItem.VoucherLines)
                     {
-                        line.ValidatedLocation = lineV.ValidatedLocation;
+                        line.ValidatedLocation = listItem.ValidatedLocation;
                         // Any line whose expected location was not validated, or was validated
                         // elsewhere, triggers a confirmation.
                         needAlert = needAlert || (line.Location != null && line.ValidatedLocation == null) || (line.Location != null && line.Location.Label != line.ValidatedLocation.Label);
                        
-                        APIVoucherLines.Add(line);
+                        linesToSend.Add(line);
                     }
                 }
             }
@@ -250,7 +250,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             {
                 Cmd = "store_vouchers",
                 StoreId = IxtedexMobileAppConfiguration.Instance.CurrentStoreId,
-                VoucherLines = APIVoucherLines,
+                VoucherLines = linesToSend,
                 UserId = IxtedexMobileAppConfiguration.Instance.CurrentUserId
             });
             IxtedexUITools.HideLoadingForm();
@@ -288,10 +288,10 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                 var item = itemsInVoucherListView.Items[itemsInVoucherListView.SelectedIndices[0]];
                 if (item != null)
                 {
-                    var it = item.Tag as ListItemVoucherStore;
-                    if (it != null)
+                    var listItem = item.Tag as ListItemVoucherStore;
+                    if (listItem != null)
                     {
-                        HandleAPILine(it);
+                        HandleAPILine(listItem);
                     }
                 }
             }

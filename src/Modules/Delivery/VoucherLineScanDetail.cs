@@ -62,8 +62,8 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
         private void validateBtn_Click(object sender, EventArgs e)
         {
-            decimal tmp;
-            if (!decimal.TryParse(quantityTextBox.Text, out tmp))
+            decimal quantity;
+            if (!decimal.TryParse(quantityTextBox.Text, out quantity))
             {
                 MessageBox.Show(IxtedexResources.InvalidQuantity, IxtedexResources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 return;
@@ -81,7 +81,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             }
             else
             {
-                if (VoucherLine.Quantity != tmp)
+                if (VoucherLine.Quantity != quantity)
                 {
                     DialogResult boxResult = MessageBox.Show(IxtedexResources.QuantityIsNotWhatWasExpectedDoYouWantToContinue, IxtedexResources.Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     if (boxResult == DialogResult.No)
@@ -135,11 +135,11 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             try
             {
                 // Values below 10 clamp to zero, so the quantity never goes negative.
-                decimal tmp = decimal.Parse(quantityTextBox.Text);
-                if (tmp < 10)
+                decimal quantity = decimal.Parse(quantityTextBox.Text);
+                if (quantity < 10)
                     quantityTextBox.Text = "0";
                 else
-                    quantityTextBox.Text = (tmp - 10).Display(3, false);
+                    quantityTextBox.Text = (quantity - 10).Display(3, false);
             }
             catch
             {
@@ -153,12 +153,12 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         {
             try
             {
-                decimal tmp = decimal.Parse(quantityTextBox.Text);
+                decimal quantity = decimal.Parse(quantityTextBox.Text);
                 // Values below 1 clamp to zero, so the quantity never goes negative.
-                if (tmp < 1)
+                if (quantity < 1)
                     quantityTextBox.Text = "0";
                 else
-                    quantityTextBox.Text = (tmp - 1).Display(3, false);
+                    quantityTextBox.Text = (quantity - 1).Display(3, false);
             }
             catch
             {
@@ -172,8 +172,8 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         {
             try
             {
-                decimal tmp = decimal.Parse(quantityTextBox.Text);
-                quantityTextBox.Text = (tmp + 1).Display(3, false);
+                decimal quantity = decimal.Parse(quantityTextBox.Text);
+                quantityTextBox.Text = (quantity + 1).Display(3, false);
             }
             catch
             {
@@ -187,8 +187,8 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         {
             try
             {
-                decimal tmp = decimal.Parse(quantityTextBox.Text);
-                quantityTextBox.Text = (tmp + 10).Display(3, false);
+                decimal quantity = decimal.Parse(quantityTextBox.Text);
+                quantityTextBox.Text = (quantity + 10).Display(3, false);
             }
             catch
             {
@@ -227,9 +227,9 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                 {
                     // The repeat-scan path skips product and batch checks, which already ran on
                     // the first scan. An emptied quantity box counts as zero.
-                    decimal tmp;
-                    decimal.TryParse(quantityTextBox.Text, out tmp);
-                    quantityTextBox.Text = (tmp + 1).Display(3, false);
+                    decimal currentQuantity;
+                    decimal.TryParse(quantityTextBox.Text, out currentQuantity);
+                    quantityTextBox.Text = (currentQuantity + 1).Display(3, false);
                     validateBtn.Focus();
                     return;
                 }
@@ -298,9 +298,9 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             // Recorded only after all checks pass, so a rejected scan can be retried with another
             // code.
             PreviousScan = lecodescane;
-            decimal tmp2;
-            decimal.TryParse(quantityTextBox.Text, out tmp2);
-            quantityTextBox.Text = (tmp2 + 1).Display(3, false);
+            decimal quantity;
+            decimal.TryParse(quantityTextBox.Text, out quantity);
+            quantityTextBox.Text = (quantity + 1).Display(3, false);
             validateBtn.Focus();
         }
 

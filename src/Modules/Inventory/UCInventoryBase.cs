@@ -89,15 +89,15 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             bool asTempSubmit = false;
             if (ScanType == ScanType.INVENTORY)
             {
-                int nbFrance = APIRequestHandler.GetInventoryCountInStore(IxtedexMobileAppConfiguration.Instance.CurrentStoreId);
+                int countInStore = APIRequestHandler.GetInventoryCountInStore(IxtedexMobileAppConfiguration.Instance.CurrentStoreId);
                 // -1 marks a failed count request; nothing is sent.
-                if (nbFrance == -1)
+                if (countInStore == -1)
                 {
                     this.statusLabel.Text = IxtedexResources.Error;
                     return;
                 }
                 this.statusLabel.Text = "";
-                String message = string.Format(IxtedexResources.AreYouSureSubmitInventory, scanItems.Count, nbFrance);
+                String message = string.Format(IxtedexResources.AreYouSureSubmitInventory, scanItems.Count, countInStore);
                 InventorySubmitDialogForm inventorySubmitDialog = new InventorySubmitDialogForm(message);
                 dr = inventorySubmitDialog.ShowDialog();
                 // In the inventory dialog No does not cancel: it sends the scans as a temporary

@@ -38,17 +38,17 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             }
             else
             {
-                foreach (var x in Items)
+                foreach (var itemScan in Items)
                 {
                     // The Tag holds the ItemScan itself. Remove and edit find the backing entry
                     // through it, so it must be the same object that is stored in Items.
-                    var i = new ListViewItem();
-                    i.Tag = x;
-                    i.Text = x.Quantity.Display();
-                    i.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = x.Product != null ? x.Product.Label : "" });
-                    i.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = x.BatchNumber });
-                    i.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = x.BarcodeScanned });                  
-                    itemsInInventoryListView.Items.Add(i);
+                    var listViewItem = new ListViewItem();
+                    listViewItem.Tag = itemScan;
+                    listViewItem.Text = itemScan.Quantity.Display();
+                    listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemScan.Product != null ? itemScan.Product.Label : "" });
+                    listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemScan.BatchNumber });
+                    listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemScan.BarcodeScanned });                  
+                    itemsInInventoryListView.Items.Add(listViewItem);
                 }
             }
         }
@@ -215,22 +215,22 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
                 {
                     var item = ScanItemDetail.GetItemScanInfo();
                     EditListViewItem.Text = item.Quantity.Display();
-                    var ItemScan = EditListViewItem.Tag as ItemScan;
-                    ItemScan.Quantity = item.Quantity;
+                    var editedItem = EditListViewItem.Tag as ItemScan;
+                    editedItem.Quantity = item.Quantity;
                 }
                 else
                 {
                     var itemInventory = ScanItemDetail.GetItemScanInfo();
                     Items.Add(itemInventory);
 
-                    var i = new ListViewItem();
-                    i.Tag = itemInventory;
-                    i.Text = itemInventory.Quantity.Display();
-                    i.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemInventory.Product != null ? itemInventory.Product.Label : "" });
-                    i.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemInventory.BatchNumber });
-                    i.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemInventory.BarcodeScanned });
+                    var listViewItem = new ListViewItem();
+                    listViewItem.Tag = itemInventory;
+                    listViewItem.Text = itemInventory.Quantity.Display();
+                    listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemInventory.Product != null ? itemInventory.Product.Label : "" });
+                    listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemInventory.BatchNumber });
+                    listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = itemInventory.BarcodeScanned });
 
-                    itemsInInventoryListView.Items.Add(i);
+                    itemsInInventoryListView.Items.Add(listViewItem);
                 }
             }
         }

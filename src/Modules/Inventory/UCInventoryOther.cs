@@ -89,14 +89,14 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             //Handle zalmero barcode
             if (barCode.Length == 39)
             {
-                ZalmeroBarCode lb;
+                ZalmeroBarCode zalmeroBarCode;
                 try
                 {
-                    lb= new ZalmeroBarCode(barCode);
+                    zalmeroBarCode= new ZalmeroBarCode(barCode);
                     // Codes whose expiry year is outside the range after 2018 up to the current
                     // year plus 4 are treated as ordinary barcodes below. A parse exception has
                     // the same effect.
-                    if ((lb.ExpireDate.Year > 2018) && (lb.ExpireDate.Year < DateTime.Now.AddYears(5).Year))
+                    if ((zalmeroBarCode.ExpireDate.Year > 2018) && (zalmeroBarCode.ExpireDate.Year < DateTime.Now.AddYears(5).Year))
                     {
                         if (_scanItems.Any(c => c.BarCode == barCode))
                             return;
@@ -132,13 +132,13 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
 
             if (barCode.Length == 33)
             {
-                ZalmeroBarCodeShort lbSHort;
+                ZalmeroBarCodeShort zalmeroBarCodeShort;
                 try
                 {
-                    lbSHort = new ZalmeroBarCodeShort(barCode);
+                    zalmeroBarCodeShort = new ZalmeroBarCodeShort(barCode);
                     // The product barcode taken from a 33-character code replaces the scan; on a
                     // parse failure the raw code is kept.
-                    barCode = lbSHort.ProductBarCode;
+                    barCode = zalmeroBarCodeShort.ProductBarCode;
                 }
                 catch
                 {

@@ -101,8 +101,8 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
         /// </summary>
         private void storeComboxBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Store s = (storeComboxBox.SelectedItem as Store);
-            if (s != null && s.Id != -1)
+            Store store = (storeComboxBox.SelectedItem as Store);
+            if (store != null && store.Id != -1)
             {
                 this.transfertOutStoreBtn.Enabled = true;
             }

@@ -47,12 +47,12 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
 
             this.FromLocation = location;
 
-            foreach(LocationItem loc in items)
+            foreach(LocationItem item in items)
             {
                 ListViewItem lvi = new ListViewItem();
-                lvi.Text = loc.Product;
-                lvi.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = loc.Batch });
-                lvi.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = loc.Quantity.Display(3, false) });
+                lvi.Text = item.Product;
+                lvi.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = item.Batch });
+                lvi.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = item.Quantity.Display(3, false) });
                 this.itemsAtLocationListView.Items.Add(lvi);
             }
         }
