@@ -28,7 +28,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             // Fills the list from the local store copy only; nothing is fetched until the refresh
             // button is pressed.
             List<VoucherAPI> internalDeliveries = VoucherAPIDAO.Instance.GetAllByStore(IxtedexMobileAppConfiguration.Instance.CurrentStoreId).OrderBy(c => c.Label).ToList();
-            RefreshInternalDeliveryComboBox(internalDeliveries);
+            RefreshInternalDeliveryListView(internalDeliveries);
         }
         /// <summary>
         /// Clears the local copy before asking the API, so if the request fails the screen and the
@@ -56,15 +56,15 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             if (internalDeliveries != null)
                 VoucherAPIDAO.Instance.BulkInsert(internalDeliveries);
 
-            // Set combobox content
-            RefreshInternalDeliveryComboBox(internalDeliveries);
+            // Set list view content
+            RefreshInternalDeliveryListView(internalDeliveries);
             IxtedexUITools.HideLoadingForm();
         }
         /// <summary>
         /// Each row keeps its VoucherAPI in Tag, which manageDeliveryBtn_Click reads back when
         /// building the selection.
         /// </summary>
-        private void RefreshInternalDeliveryComboBox(List<VoucherAPI> internalDeliveries)
+        private void RefreshInternalDeliveryListView(List<VoucherAPI> internalDeliveries)
         {
             deliveryListView.Items.Clear();
 

@@ -38,7 +38,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             // the call returns. Sorted by label.
             List<VoucherAPI> deliveries = APIVoucherAPIDAO.Instance.GetDeliveriesToStore(IxtedexMobileAppConfiguration.Instance.CurrentStoreId).OrderBy(c => c.Label).ToList();
             IxtedexUITools.HideLoadingForm();
-            RefreshInternalDeliveryComboBox(deliveries);
+            RefreshInternalDeliveryListView(deliveries);
         }
 
         private void refreshDeliveryListBtn_Click(object sender, EventArgs e)
@@ -50,11 +50,11 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             // list survives.
             VoucherAPIDAO.Instance.DeleteAll("");
             List<VoucherAPI> deliveries = APIVoucherAPIDAO.Instance.GetDeliveriesToStore(IxtedexMobileAppConfiguration.Instance.CurrentStoreId).OrderBy(c => c.Label).ToList();
-            RefreshInternalDeliveryComboBox(deliveries);
+            RefreshInternalDeliveryListView(deliveries);
             IxtedexUITools.HideLoadingForm();
         }
 
-        private void RefreshInternalDeliveryComboBox(List<VoucherAPI> internalDeliveries)
+        private void RefreshInternalDeliveryListView(List<VoucherAPI> internalDeliveries)
         {
             deliveryListView.Items.Clear();
             ListViewItem lvi;
