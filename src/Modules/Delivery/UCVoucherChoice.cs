@@ -33,7 +33,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
             // Reads only the locally cached vouchers of type 4, sorted by label; the server is
             // contacted only by the refresh button.
-            var vouchers = (from c in VoucherAPIDAO.Instance.GetAll("", "voucher_type_id = " + 4, null, "")
+            var vouchers = (from c in VoucherAPIDAO.Instance.GetAll("", "voucher_type_id = " + (int)TYPE_BON.LIVRAISON, null, "")
                             orderby c.Label
                             select c).ToList();
 
@@ -94,7 +94,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
                 // Clears the cached type 4 vouchers before inserting the fresh server list so old
                 // entries do not stay alongside new ones.
-                VoucherAPIDAO.Instance.DeleteAll("voucher_type_id = " + 4);
+                VoucherAPIDAO.Instance.DeleteAll("voucher_type_id = " + (int)TYPE_BON.LIVRAISON);
 
                 VoucherAPIDAO.Instance.BulkInsert(lstDeliveriesToPrepare);
 
