@@ -67,7 +67,6 @@ namespace Ixtedex.Mobile.App.Model.Database
                     if (m_SqlCnx.Database == null)
                     {
                         m_SqlCnx.Dispose();
-                        m_SqlCnx = null;
                         m_SqlCnx = new SqlCeConnection(this.ConnexionString);
                         m_SqlCnx.Disposed += new EventHandler(m_SqlCnx_Disposed);
 

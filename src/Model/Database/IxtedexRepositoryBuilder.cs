@@ -29,7 +29,7 @@ namespace Ixtedex.Mobile.App.Model.Database
             string dbPath = baseDir + "\\Ixtedex.Mobile.App.Database.sdf";
             
             // Open an existing database or create an empty one
-            string connectionString = string.Format("DataSource=\"{0}\"; Password='{1}'", dbPath, "<database-password>"); ;
+            string connectionString = string.Format("DataSource=\"{0}\"; Password='{1}'", dbPath, "<database-password>");
             // An existing file is kept as it is, whatever schema it has. Only a missing file leads
             // to a new, empty database.
             if (!File.Exists(dbPath))

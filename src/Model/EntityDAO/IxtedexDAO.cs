@@ -459,14 +459,13 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
             {
                 if (objectToSave.GetPropValue(fieldInfo.EntityFieldName) != DBNull.Value)
                 {
-                    Image propValue = ((Image)objectToSave.GetPropValue(fieldInfo.EntityFieldName));
+                    Image propValue = (Image)objectToSave.GetPropValue(fieldInfo.EntityFieldName);
                     if (propValue != null)
                     {
                         using (MemoryStream ms = new MemoryStream())
                         {
                             propValue.Save(ms, ImageFormat.Png);
-                            byte[] img = ms.ToArray();
-                            return img;
+                            return ms.ToArray();
                         }
                     }
                 }

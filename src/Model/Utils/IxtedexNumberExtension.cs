@@ -12,9 +12,8 @@ namespace Ixtedex.Mobile.App.Model.Utils
         /// </summary>
         public static decimal TruncateDec(this decimal input, int numberToKeep)
         {
-            string prefix = "1";
-            long power = Int64.Parse(prefix.PadRight(numberToKeep + 1, '0'));
-            return (Math.Round((decimal)power * input, 0) / (decimal)power);
+            long power = Int64.Parse("1".PadRight(numberToKeep + 1, '0'));
+            return Math.Round(power * input, 0) / power;
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
             // would break the cast.
             if (deliveries.Count > 0)
             {
-                ((IxtedexMobileAppMainForm)(Parent.Parent)).LoadUC(new UCVouchersStore(deliveries));
+                ((IxtedexMobileAppMainForm)Parent.Parent).LoadUC(new UCVouchersStore(deliveries));
             }
         }
 

@@ -102,8 +102,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
 
             foreach (var item in ListItems)
             {
-                var listViewItem = CreateListViewItem(item);
-                itemsInVoucherListView.Items.Add(listViewItem);
+                itemsInVoucherListView.Items.Add(CreateListViewItem(item));
             }
         }
 

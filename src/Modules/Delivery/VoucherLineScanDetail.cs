@@ -218,7 +218,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
         {
             if (PreviousScan != null && PreviousScan != lecodescane)
             {
-                DialogResult boxResult = MessageBox.Show(IxtedexResources.WrongProductScanned, IxtedexResources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(IxtedexResources.WrongProductScanned, IxtedexResources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 return;
             }
             else
@@ -248,7 +248,7 @@ namespace Ixtedex.Mobile.App.Modules.Delivery
                 // est-ce la bonne commande
                 if (scanned.ProductId != VoucherLine.ProductId)
                 {
-                    DialogResult boxResult = MessageBox.Show(IxtedexResources.WrongProductScanned, IxtedexResources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                    MessageBox.Show(IxtedexResources.WrongProductScanned, IxtedexResources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     return;
                 }
                 // si pas de numéro de batch on pourra le renseigner par la suite

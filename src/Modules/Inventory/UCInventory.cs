@@ -99,8 +99,8 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             // gets stored. Line breaks are removed and every '>' becomes '0'.
             barCode = barCode.Replace("\r\n", "").Replace("\n", "").Replace(">", "0");
             // Duplicates from either list are dropped silently, with no message.
-            if (_scanItems.Any<ScanItemInProgress>(c => c.BarCode == barCode) ||
-                _firstStepItems != null && _firstStepItems.Any<ScanItemInProgress>(c => c.BarCode == barCode))
+            if (_scanItems.Any(c => c.BarCode == barCode) ||
+                _firstStepItems != null && _firstStepItems.Any(c => c.BarCode == barCode))
             {
                 return;
             }

@@ -193,11 +193,10 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
                     break;
             }
 
-            ScanItemInProgressDAO instance = ScanItemInProgressDAO.Instance;
             List<ScanType> scanTypes = new List<ScanType>();
             scanTypes.Add(ScanType);
             // Only this screen's own type is offered for resuming, even for transfer-out.
-            List<ScanItemInProgress> scanItemsInDAO = instance.GetAllByScanTypes(scanTypes);
+            List<ScanItemInProgress> scanItemsInDAO = ScanItemInProgressDAO.Instance.GetAllByScanTypes(scanTypes);
 
             if (scanItemsInDAO.Any())
             {

@@ -101,7 +101,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
         /// </summary>
         private void storeComboxBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Store store = (storeComboxBox.SelectedItem as Store);
+            Store store = storeComboxBox.SelectedItem as Store;
             if (store != null && store.Id != -1)
             {
                 this.transfertOutStoreBtn.Enabled = true;

@@ -43,8 +43,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             if (FromLocation != null)
             {
                 submitChangeBtn.Enabled = true;
-                string proceed = FromLocation.ToString();
-                scanLocationChangeLabelText.Text = proceed;
+                scanLocationChangeLabelText.Text = FromLocation.ToString();
             }
         }
 

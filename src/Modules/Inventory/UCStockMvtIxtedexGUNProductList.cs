@@ -77,10 +77,7 @@ namespace Ixtedex.Mobile.App.Modules.Inventory
             if (this.ToLocation != null)
             {                                               
                 this.submitChangeBtn.Enabled = true;
-                string target = this.ToLocation.ToString();
-                
-
-                this.scanLocationChangeLabelText.Text = target;
+                this.scanLocationChangeLabelText.Text = this.ToLocation.ToString();
                 this.scanLocationChangeLabelText.Visible = true;
                 this.itemsAtLocationListView.Visible = false;
             }

@@ -130,7 +130,7 @@ namespace Ixtedex.Mobile.App.Modules.Main
         {
             // The result is discarded, so this screen shows no feedback on whether the refresh
             // succeeded.
-            IxtedexAPIResult result = APIRequestHandler.RefreshProductList(null);
+            APIRequestHandler.RefreshProductList(null);
         }
 
         /// <summary>

@@ -50,12 +50,11 @@ namespace Ixtedex.Mobile.App.Model.API.Model
             {
                 // Item Value becomes IxtedexId and Label becomes Label; no other fields are
                 // filled.
-                List<User> users = response.Items.Select(c => new User()
+                return response.Items.Select(c => new User()
                 {
                     IxtedexId = c.Value,
                     Label = c.Label
                 }).ToList();
-               return users;
             }
             return new List<User>();
         }

@@ -53,9 +53,7 @@ namespace Ixtedex.Mobile.App.Model.Utils.Device
             // The buffer holds 50 characters; its capacity is passed as the size, so longer OEM
             // strings are cut off by the system.
             var data = new StringBuilder(50);
-            int rc;
-
-            rc = SystemParametersInfo4Strings((uint)SystemParametersInfoActions.SPI_GETOEMINFO,
+            int rc = SystemParametersInfo4Strings((uint)SystemParametersInfoActions.SPI_GETOEMINFO,
                 (uint)data.Capacity, data, 0);
 
             // A zero return means the call failed; this throws, so IsEmulator and IsDataLogic
