@@ -74,15 +74,15 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
         /// <summary>
         /// Get a list of ScanItemInProgress by ScanType
         /// </summary>
-        /// <param name="scanType">The scanType of item</param>
+        /// <param name="scanTypes">The scan types of the items</param>
         /// <returns>The found list if item exist, null otherwise</returns>
-        public List<ScanItemInProgress> GetAllByScanTypes(List<ScanType> scanType)
+        public List<ScanItemInProgress> GetAllByScanTypes(List<ScanType> scanTypes)
         {
             // ScanType values are written as integers into the SQL text, so the filter matches the
             // stored int column. An empty list gives "scan_type IN ( )", which SQL rejects, so
             // callers must pass at least one type. Example: two types numbered 1 and 3 give "
             // scan_type IN (1, 3 )".
-            string filter = " scan_type IN (" + String.Join(", ", scanType.Select(c => ((int)c).ToString()).ToArray()) + " )";
+            string filter = " scan_type IN (" + String.Join(", ", scanTypes.Select(c => ((int)c).ToString()).ToArray()) + " )";
 
             // Results are ordered by scan date, oldest first, so pending scans come back in the
             // order they were taken.
@@ -92,12 +92,12 @@ namespace Ixtedex.Mobile.App.Model.EntityDAO
         /// <summary>
         /// Delete all by scanType
         /// </summary>
-        /// <param name="scanType">The scanType of item</param>
-        public void DeleteAllByScanType(List<ScanType> scanType)
+        /// <param name="scanTypes">The scan types of the items</param>
+        public void DeleteAllByScanType(List<ScanType> scanTypes)
         {
             // Built the same way as the read filter, with the same need for a non-empty list;
             // every row whose type is in the list is removed.
-            string filter = " scan_type IN (" + String.Join(", ", scanType.Select(c => ((int)c).ToString()).ToArray()) + " ) ";
+            string filter = " scan_type IN (" + String.Join(", ", scanTypes.Select(c => ((int)c).ToString()).ToArray()) + " ) ";
             this.DeleteAll(filter);
         }
 

@@ -102,7 +102,7 @@ namespace Ixtedex.Mobile.App.Model.Utils
         /// Days are folded into hours, so 1 day 2 h 5 min gives "26:05". Negative spans give odd
         /// output.
         /// </summary>
-        public static string DisplayHasHourAndMinutes(this TimeSpan input)
+        public static string DisplayAsHourAndMinutes(this TimeSpan input)
         {
             return String.Format("{0:D2}:{1:D2}", (input.Days * 24 + input.Hours), input.Minutes);
         }
